@@ -232,7 +232,7 @@ namespace DataExtractionTool.Helpers
             // appear once per builder.
             if (string.IsNullOrWhiteSpace(builder.ToString()))
             {
-                builder.Append(string.Format(this.templateString, tableName));
+                builder.Append(string.Format(templateString, tableName));
 
                 int index = 0;
                 foreach (DataType col in this.ColumnData)

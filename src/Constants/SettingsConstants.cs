@@ -1,0 +1,9 @@
+using System;
+
+namespace DataExtractionTool.Constants
+{
+    public static class SettingsConstants
+    {
+        public static readonly TimeSpan TimeBetweenExecutionTasks = TimeSpan.FromSeconds(30);
+    }
+}

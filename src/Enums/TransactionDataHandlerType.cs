@@ -1,0 +1,10 @@
+namespace DataExtractionTool.Enums
+{
+    public enum TransactionDataHandlerType
+    {
+        NoChanges,
+        OnPrimaryKey,
+        DateColumns,
+        Query
+    }
+}
