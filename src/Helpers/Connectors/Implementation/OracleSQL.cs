@@ -160,6 +160,9 @@ namespace DataExtractionTool.Helpers.Connectors.Implementation
                     Connection = conn
                 };
 
+                insertBuilder = new System.Text.StringBuilder();
+                updateBuilder = new System.Text.StringBuilder();
+                mixedBuilder = new System.Text.StringBuilder();
                 numberOfInsertQueries = 0;
                 numberOfUpdateQueries = 0;
                 numberOfMixedQueries = 0;
