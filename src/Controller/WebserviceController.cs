@@ -981,7 +981,7 @@ namespace DataExtractionTool.Controller
         /// the fifth failure.
         /// </summary>
         public void CreateTaskLog(Endpoint endpoint, long retries, long id, string databaseName, bool hadErrorLastRun, TaskTypes taskType, 
-                                 DateTime lastRunDateTime, List<LogRecord> logs, Guid uniqueId, BaseTask baseTask = null)
+                                 DateTime lastRunDateTime, List<DataExtractionWebservice.LogRecord> logs, Guid uniqueId, BaseTask baseTask = null)
         {
             //to save upload time for data that does not have to be uploaded quickly
             if (retries % 4 == 0 || !hadErrorLastRun)
