@@ -1,0 +1,81 @@
+// Stand-in for Microsoft.SqlServer.Management.Common.ServerConnection (SMO ConnectionInfo): the
+// members the program calls, handing on to System.Data.SqlClient over one kept-open connection.
+using System.Data.SqlClient;
+
+namespace Microsoft.SqlServer.Management.Common
+{
+    public class ServerConnection
+    {
+        private SqlConnection connection;
+
+        /// <summary>Server or named instance, e.g. ".\SQL1".</summary>
+        public string ServerInstance { get; set; }
+
+        /// <summary>True for Windows authentication, false for the SQL login below.</summary>
+        public bool LoginSecure { get; set; } = true;
+
+        public string Login { get; set; }
+
+        public string Password { get; set; }
+
+        public string ConnectionString
+        {
+            get
+            {
+                var builder = new SqlConnectionStringBuilder { DataSource = ServerInstance ?? "." };
+                if (LoginSecure)
+                {
+                    builder.IntegratedSecurity = true;
+                }
+                else
+                {
+                    builder.UserID = Login ?? "";
+                    builder.Password = Password ?? "";
+                }
+                return builder.ConnectionString;
+            }
+        }
+
+        /// <summary>The open connection, connecting on first use (like SMO's automatic connect).</summary>
+        public SqlConnection SqlConnectionObject
+        {
+            get
+            {
+                if (connection == null)
+                {
+                    connection = new SqlConnection(ConnectionString);
+                }
+                if (connection.State != System.Data.ConnectionState.Open)
+                {
+                    connection.Open();
+                }
+                return connection;
+            }
+        }
+
+        public object ExecuteScalar(string sqlCommand)
+        {
+            using (var command = new SqlCommand(sqlCommand, SqlConnectionObject))
+            {
+                return command.ExecuteScalar();
+            }
+        }
+
+        public int ExecuteNonQuery(string sqlCommand)
+        {
+            using (var command = new SqlCommand(sqlCommand, SqlConnectionObject))
+            {
+                return command.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>The reader stays on the kept connection; close it before the next command.</summary>
+        public SqlDataReader ExecuteReader(string sqlCommand)
+        {
+            using (var command = new SqlCommand(sqlCommand, SqlConnectionObject))
+            {
+                return command.ExecuteReader();
+            }
+        }
+    }
+}
