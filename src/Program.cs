@@ -160,7 +160,8 @@ namespace DataExtractionTool
 
                 case "extraction":
                     taskType = TaskTypes.Extraction;
-                    ExtractionTaskController.GetInstance().ExecuteAll<ExtractionTask>();
+                    if (multipleJobs)
+                        ExtractionTaskController.GetInstance().ExecuteAll<ExtractionTask>();
                     break;
             }
             // An unknown task type leaves taskType at None, and ExecuteTask then returns without

@@ -125,7 +125,7 @@ namespace DataExtractionTool.Model
             {
                 throw new EndpointException("Unable to delete, since the endpoint is still in use by a task!");
             }
-            else if (settings.Endpoint.ID == ID)
+            else if (settings.Endpoint?.ID == ID)
             {
                 throw new EndpointException("Unable to delete, since the endpoint is still in use by Polling!");
             }

@@ -99,6 +99,7 @@ namespace DataExtractionTool.View
             backupTask = task != null ? task : new BackupTask();
 
             InitializeComponent();
+            registerViewForHelper(LayoutControlSettings, BarManagerBackup);
 
             if (backupTask.Connector != null)
             {
@@ -126,6 +127,7 @@ namespace DataExtractionTool.View
             FillLookups();
             AddLogUC();
             BindBarButtons();
+            UploadUsingFtpCheckEdit.Checked = backupTask.UploadUsingFTP;
             // DisableControls reads the task's stored state, not the checkboxes, because the
             // controls are filled only after it runs.
             DisableControls();

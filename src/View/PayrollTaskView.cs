@@ -56,6 +56,7 @@ namespace DataExtractionTool.View
         {
             payrollTask = task ?? new PayrollTask();
             InitializeComponent();
+            registerViewForHelper(LayoutControlSettings, BarManagerPayrollTask);
             // An existing connector is handed to the chooser together with its attribute so the
             // chooser starts on the saved source. Otherwise the chooser starts empty for
             // extraction tasks.

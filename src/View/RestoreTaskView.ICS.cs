@@ -50,6 +50,7 @@ namespace DataExtractionTool.View
             restoreTask = task ?? new RestoreTask();
 
             InitializeComponent();
+            registerViewForHelper(LayoutControlSettings, BarManagerRestore);
 
             // A saved connector is loaded into the chooser with its attribute; a new task starts
             // with an empty chooser.

@@ -35,8 +35,8 @@ namespace DataExtractionTool.Helpers.SQLiteLocalDatabases
 		public void runUpdates()
 		{
 			// Each step runs only when the version equals the value the step before it leaves,
-			// then raises it by one, so a single call walks any stored version up to 21 in order.
-			// A new step has to go at the end, check for 21 and set 22. Reordering or skipping
+			// then raises it by one, so a single call walks any stored version up to 22 in order.
+			// A new step has to go at the end, check for 22 and set 23. Reordering or skipping
 			// steps would stop the chain at the first gap.
 			FirstRunEver();
 			update1();
@@ -59,6 +59,7 @@ namespace DataExtractionTool.Helpers.SQLiteLocalDatabases
 			AddUpdateFilesTask();
 			AddDateFormatToPayrollTasks();
 			AddEncryptedSettingsToEndpoint();
+			AddTaskIDToSMOSQL();
 		}
 
 		/// <summary>
@@ -1091,10 +1092,31 @@ namespace DataExtractionTool.Helpers.SQLiteLocalDatabases
 				
 				//then we save to the database the current work version
 				var settings = Controller.LocalStorageController.GetInstance().GetApplicationSettings();
-				// Version 21 is the last one reached in runUpdates. A database that is already at
-				// 21 passes through every step unchanged.
 				settings.DBVersion = 21;
 				this.version = 21;
+				settings.Save();
+			}
+		}
+
+
+		/// <summary>
+		/// adding the task link to the SMO connector, which every other connector table has
+		/// </summary>
+		private void AddTaskIDToSMOSQL()
+		{
+			if(version==21)
+			{
+				// Version 22 is the last one reached in runUpdates. A database that is already at
+				// 22 passes through every step unchanged.
+				if(!accesor.ColumnExists("SMOSQL","TaskID",true))
+				{
+					accesor.RunQuery(@"ALTER table SMOSQL ADD COLUMN TaskID varchar",true);
+				}
+
+				//then we save to the database the current work version
+				var settings = Controller.LocalStorageController.GetInstance().GetApplicationSettings();
+				settings.DBVersion = 22;
+				this.version = 22;
 				settings.Save();
 			}
 		}

@@ -177,7 +177,7 @@ namespace DataExtractionTool.Model.Tasks
                     var bakLocation = Path.Combine(backupLocation, DatabaseName + ".bak");
                     FileHelper.CleanupFiles(bakLocation);
                 }
-                var zippedLocation = BackupTaskController.GetInstance().GetZipName(this);
+                var zippedLocation = Path.Combine(backupLocation, BackupTaskController.GetInstance().GetZipName(this));
                 
                 FileHelper.CleanupFiles(zippedLocation);
                 DidCreateFileForUpload = false;

@@ -69,11 +69,11 @@ namespace DataExtractionTool.View.UserControls.FTP
 
             FTPSettings = settings;
 
+            TaskType = type;
+
             SetValues();
 
             typeOpening = TypeConnectionOpening.Edit;
-
-            TaskType = type;
         }
 
         #endregion

@@ -1,7 +1,6 @@
 using DataExtractionTool.Controller;
 using DataExtractionTool.DataExtractionWebservice;
 using DataExtractionTool.Helpers;
-using DataExtractionTool.Helpers.Constants;
 using DataExtractionTool.Model.Tasks;
 using DataExtractionTool.View.Messages;
 using DevExpress.XtraBars;
@@ -94,7 +93,7 @@ namespace DataExtractionTool.View.UserControls.UCGrids
             {
                 return;
             }
-            ViewHelper.HelperView editor;
+            Helpers.ViewHelper.HelperView editor;
             BaseTask task = (BaseTask)tasksView.GetRow(rowHandler);
             switch (TaskType)
             {
