@@ -4,4 +4,5 @@ set -eu
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
 dotnet build DataExtractionTool.sln -v q -clp:NoSummary
-dotnet test tests/DataExtractionTool.Tests --no-build --logger "trx;LogFileName=results.trx" --results-directory TestResults "$@"
+# The program keeps its local database next to the test host, so test runs take turns.
+flock /tmp/DataExtractionTool.tests.lock xvfb-run -a dotnet test tests/DataExtractionTool.Tests --no-build --logger "trx;LogFileName=results.trx" --results-directory TestResults "$@"

@@ -1,8 +1,12 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net.Sockets;
 using System.Threading;
+using System.Windows.Forms;
+using DataExtractionTool.Controller;
+using DataExtractionTool.Model;
 using Xunit;
 
 namespace DataExtractionTool.Tests
@@ -10,9 +14,11 @@ namespace DataExtractionTool.Tests
     /// <summary>
     /// Starts the stand-in servers on 127.0.0.1 once for all tests, each with its own folder under
     /// a fresh temporary root: the TransferService, the SQL Server stand-in, an FTP and an SMTP
-    /// server from Debian's python3.
+    /// server from Debian's python3. Then it gives the program a fresh local database (next to
+    /// the test host, where the program looks for it), settings pointing at folders under the root
+    /// and the stand-ins, and an endpoint registered with the TransferService.
     /// </summary>
-    public class StandIns : IDisposable
+    public class StandIns : IDisposable, IWebserviceListener
     {
         public const int TransferPort = 18733;
         public const int SqlPort = 11433;
@@ -30,7 +36,12 @@ namespace DataExtractionTool.Tests
         public string TransferAddress => "http://127.0.0.1:" + TransferPort + "/TransferService.svc";
         public string SqlDataSource => "127.0.0.1," + SqlPort;
 
+        public static readonly string LocalDatabases = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "LocalDatabases");
+        public Endpoint Endpoint { get; }
+        public string Folder(string name) => Directory.CreateDirectory(Path.Combine(Root, name)).FullName + Path.DirectorySeparatorChar;
+
         private readonly Process[] processes;
+        private string registration;
 
         public StandIns()
         {
@@ -47,6 +58,49 @@ namespace DataExtractionTool.Tests
                 Start(FtpPort, "/usr/bin/python3", "-m pyftpdlib -i 127.0.0.1 -p " + FtpPort + " -w -d " + FtpRoot + " -u ftp -P ftp", null),
                 Start(SmtpPort, "/usr/bin/python3", "-u -m smtpd -n -c DebuggingServer 127.0.0.1:" + SmtpPort, MailLog),
             };
+
+            if (Directory.Exists(LocalDatabases))
+                Directory.Delete(LocalDatabases, true);
+            var settings = LocalStorageController.GetInstance().GetApplicationSettings();
+            settings.PathSQLiteFiles = Folder("sqlite");
+            settings.DbBackupLocation = Folder("backup");
+            settings.DownloadLocation = Folder("download");
+            settings.FileBackupPath = Folder("filebackup");
+            settings.PayrollErrorPath = Folder("payroll-error");
+            settings.Host = "127.0.0.1";
+            settings.HostPort = SmtpPort;
+            settings.EmailAddress = "tool@example.test";
+            settings.EmailUsername = "tool";
+            settings.EmailPassword = "mail";
+            settings.RetryCountMail = 1;
+            settings.ExecuteAfterEachOther = true;
+            settings.Save();
+
+            Endpoint = new Endpoint { EndpointName = "local", EndpointAddress = TransferAddress, Username = "LOCAL\\tester", Password = "pw" };
+            SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
+            new WebserviceController().RegisterDataExtractionTool(this, Account, "secret", Endpoint);
+            for (int i = 0; i < 300 && registration == null; i++)
+                Thread.Sleep(100);
+            Endpoint.UniqueKey = registration;
+            Endpoint.Save();
+            settings.UniqueKey = registration;
+            settings.Name = Account;
+            settings.Save();
+            new WebserviceController().CheckEndpoints(true);
+            Endpoint = LocalStorageController.GetInstance().GetListObjects<Endpoint>().Single();
+        }
+
+        public void updateStatus(string message, bool succeeded)
+        {
+            registration = succeeded ? message : "failed: " + message;
+        }
+
+        /// <summary>
+        /// A file the TransferService keeps for this tool, e.g. ("uploads", "backups").
+        /// </summary>
+        public string ServerPath(string area, params string[] rest)
+        {
+            return Path.Combine(new[] { TransferData, area, Endpoint.UniqueKey }.Concat(rest).ToArray());
         }
 
         private static string FindRepo()
@@ -92,6 +146,7 @@ namespace DataExtractionTool.Tests
             {
                 try { process.Kill(); } catch (InvalidOperationException) { }
             }
+            try { Directory.Delete(Root, true); } catch (IOException) { }
         }
     }
 
