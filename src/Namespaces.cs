@@ -6,7 +6,6 @@ namespace DataExtractionTool.BusinessLayer { }
 namespace DataExtractionTool.Helpers.XtraTabHelpers { }
 namespace DataExtractionTool.Model.Connectors { }
 namespace DataExtractionTool.View.UserControls.UCWizard { }
-namespace DataExtractionTool.View.Query { }
 namespace DataExtractionTool.PluginFramework { }
 namespace DataExtractionTool.Helpers.Parsers { }
 namespace DataExtractionTool.Exceptions { }

@@ -37,8 +37,9 @@ namespace DataExtractionTool.Controller
         }
 
         /// <summary>
-        /// Starts a run without the user interface. The returned Task ends when the run, Finish
-        /// included, is over; null when nothing was started (e.g. the task is disabled).
+        /// Starts a run without the user interface, or repeats the upload of a run whose upload
+        /// failed. The returned Task ends when the run, Finish included, is over; null when nothing
+        /// was started (e.g. the task is disabled).
         /// </summary>
         public Task RunExtractionTask(ExtractionTask task)
         {
@@ -46,7 +47,7 @@ namespace DataExtractionTool.Controller
             TaskList taskList;
             try
             {
-                taskList = controller.startWebserviceCallScheduler(task);
+                taskList = CanContinueUpload(task) ? controller.continueWebserviceCallScheduler(task) : controller.startWebserviceCallScheduler(task);
             }
             catch (Exception e)
             {

@@ -11,8 +11,8 @@ namespace DataExtractionTool.Helpers
     {
         /// <summary>
         /// Replaces each %%TypeName.Member%% token, as TreeListHelper builds them, with that
-        /// property's or field's value on the object of that type. Tokens of a type not in the
-        /// list stay as they are.
+        /// property's or field's value on the object of that type or of a type derived from it.
+        /// Tokens of a type not in the list stay as they are.
         /// </summary>
         public static string GetReplacedValues(List<object> objects, string text)
         {
@@ -21,7 +21,7 @@ namespace DataExtractionTool.Helpers
 
             return Regex.Replace(text, @"%%(\w+)\.(\w+)%%", match =>
             {
-                var source = objects.FirstOrDefault(o => o != null && o.GetType().Name == match.Groups[1].Value);
+                var source = objects.FirstOrDefault(o => o != null && IsOfType(o.GetType(), match.Groups[1].Value));
                 if (source == null)
                     return match.Value;
 
@@ -32,6 +32,16 @@ namespace DataExtractionTool.Helpers
                 var field = source.GetType().GetField(match.Groups[2].Value);
                 return field != null ? Convert.ToString(field.GetValue(source)) : match.Value;
             });
+        }
+
+        private static bool IsOfType(Type type, string name)
+        {
+            for (; type != null; type = type.BaseType)
+            {
+                if (type.Name == name)
+                    return true;
+            }
+            return false;
         }
 
         public static string ToBase64(this string text)

@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using DataExtractionTool.Helpers;
 using DataExtractionTool.Helpers.Encryption;
 using DataExtractionTool.Helpers.Exceptions;
+using DataExtractionTool.Helpers.ReflectionHelpers;
+using DataExtractionTool.Model;
+using DataExtractionTool.Model.ConnectionsModels;
 using DataExtractionTool.Helpers.TypeMapper;
 using Xunit;
 
@@ -10,9 +13,13 @@ namespace DataExtractionTool.Tests
 {
     public class HelperRulesTests
     {
-        private class Customer
+        private class Party
         {
             public string Name { get; set; }
+        }
+
+        private class Customer : Party
+        {
             public int Number;
         }
 
@@ -35,9 +42,9 @@ namespace DataExtractionTool.Tests
         {
             var objects = new List<object> { new Customer { Name = "Jansen", Number = 7 }, new Order { Name = "O-12" } };
 
-            var text = StringExtensions.GetReplacedValues(objects, "%%Customer.Name%% (%%Customer.Number%%) ordered %%Order.Name%%, %%Invoice.Name%%");
+            var text = StringExtensions.GetReplacedValues(objects, "%%Customer.Name%% (%%Customer.Number%%) ordered %%Order.Name%%, %%Invoice.Name%%, %%Party.Name%%");
 
-            Assert.Equal("Jansen (7) ordered O-12, %%Invoice.Name%%", text);
+            Assert.Equal("Jansen (7) ordered O-12, %%Invoice.Name%%, Jansen", text);
         }
 
         [Fact]
@@ -51,6 +58,18 @@ namespace DataExtractionTool.Tests
             Assert.Equal(TypeSQLiteMapper.datetimeValue, TypeSQLiteMapper.getSQLiteType(typeof(DateTime?)));
             Assert.Equal(TypeSQLiteMapper.floatValue, TypeSQLiteMapper.getSQLiteType(typeof(double)));
             Assert.Equal(TypeSQLiteMapper.varcharValue, TypeSQLiteMapper.getSQLiteType(typeof(Guid)));
+        }
+
+        [Fact]
+        public void ConnectionTypesAreFoundByReflection()
+        {
+            var types = Reflectionhelper.GetEnumerableOfType<ParentConnectionString>();
+
+            Assert.Equal(6, types.Count);
+            Assert.Contains(typeof(SqlServerConnectionStrings), types);
+            Assert.Contains(typeof(SmoConnection), types);
+            Assert.Equal(typeof(OracleConnectionString), Reflectionhelper.GetConnectorTypeByName<ParentConnectionString>("OracleConnectionString"));
+            Assert.Null(Reflectionhelper.GetConnectorTypeByName<ParentConnectionString>("oracleconnectionstring"));
         }
     }
 }

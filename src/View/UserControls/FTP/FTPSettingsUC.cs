@@ -92,6 +92,10 @@ namespace DataExtractionTool.View.UserControls.FTP
 
             portSpinEdit.EditValue = FTPSettings.Port;
 
+            passiveModeToggleSwitch.EditValue = FTPSettings.PassiveMode;
+
+            timeoutSpinEdit.Value = FTPSettings.Timeout;
+
             saveDownloadLocationTextEdit.EditValue = TaskType == TaskTypes.Backup ? FTPSettings.Location : FTPSettings.Filename;
         }
 
