@@ -3,7 +3,7 @@ using DataExtractionTool.DataExtractionWebservice;
 using DataExtractionTool.Model.Tasks;
 using DataExtractionTool.View;
 using System;
-using System.Diagnostics;
+using System.IO;
 using System.Windows.Forms;
 
 namespace DataExtractionTool
@@ -200,17 +200,33 @@ namespace DataExtractionTool
             }
         }
 
+        /// <summary>
+        /// The lock file this instance holds while it runs (see AppAlreadyRunning).
+        /// </summary>
+        private static FileStream instanceLock;
+
         static bool AppAlreadyRunning()
         {
             try
             {
-                // The count includes this process, so more than one means another process has the
-                // same name.
-                return (Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName).Length > 1);
+                // Each instance locks a file next to the program while it runs, so a lock that
+                // fails means another instance holds it. Process names cannot tell: under Mono the
+                // other instances are named after the runtime (mono-sgen).
+                if (instanceLock == null)
+                {
+                    var file = new FileStream(Application.ExecutablePath + ".lock", FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+                    file.Lock(0, 1);
+                    instanceLock = file;
+                }
+                return false;
+            }
+            catch (IOException)
+            {
+                return true;
             }
             catch (Exception)
             {
-                // If processes cannot be listed, the app is treated as not running.
+                // If the lock cannot be tried, the app is treated as not running.
                 return false;
             }
         }

@@ -123,8 +123,11 @@ namespace DataExtractionTool.Model
 		{
 			string regestVersion = "Select cValue from _etblSystem where cIdentity  = 'Ver_App' ";
             
-			// Throws if the database lacks the table or the row, because ExecuteScalar then
-			// returns null before ToString.
+			// Only Evolution databases have the table, as for SQL Server connections. Throws if
+			// the database lacks the table or the row, because ExecuteScalar then returns null
+			// before ToString.
+			if (!EvolutionDatabase)
+				return String.Empty;
 			return getServerObject().ExecuteScalar(regestVersion).ToString();
 		}
         public override QueryResultWrapper RunQueryTask(QueryTaskWrapper task)

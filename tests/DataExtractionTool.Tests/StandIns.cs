@@ -116,8 +116,23 @@ namespace DataExtractionTool.Tests
             return Path.Combine(Repo, "stubs", name, "bin", "Debug", "net48", name + ".exe");
         }
 
+        private static bool Listening(int port)
+        {
+            try
+            {
+                using (new TcpClient("127.0.0.1", port))
+                    return true;
+            }
+            catch (SocketException)
+            {
+                return false;
+            }
+        }
+
         private static Process Start(int port, string file, string arguments, string log)
         {
+            if (Listening(port))
+                throw new InvalidOperationException("Port " + port + " is taken by another process; stop it before running the tests.");
             var info = new ProcessStartInfo(file, arguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
             var process = Process.Start(info);
             var writer = log == null ? null : new StreamWriter(log) { AutoFlush = true };
@@ -125,17 +140,11 @@ namespace DataExtractionTool.Tests
             process.ErrorDataReceived += (s, e) => { lock (process) writer?.WriteLine(e.Data); };
             process.BeginOutputReadLine();
             process.BeginErrorReadLine();
-            for (int i = 0; i < 150; i++)
+            for (int i = 0; i < 150 && !process.HasExited; i++)
             {
-                try
-                {
-                    using (new TcpClient("127.0.0.1", port))
-                        return process;
-                }
-                catch (SocketException)
-                {
-                    Thread.Sleep(200);
-                }
+                if (Listening(port))
+                    return process;
+                Thread.Sleep(200);
             }
             throw new InvalidOperationException(file + " " + arguments + " did not start listening on " + port);
         }

@@ -102,7 +102,9 @@ namespace DataExtractionTool.View.UserControls.Mail
             string text = SubjectTextBox.Text + "\n" + BodyTextBox.Text;
             foreach (Match match in Regex.Matches(text, @"%%(\w+)\.(\w+)%%"))
             {
-                var type = placeholderTypes.FirstOrDefault(x => x.Name == match.Groups[1].Value);
+                // A placeholder may name a base type, as the default template's tree (BaseTask)
+                // offers them to every task's template.
+                var type = placeholderTypes.Select(x => BaseTypeNamed(x, match.Groups[1].Value)).FirstOrDefault(x => x != null);
                 if (type == null || (type.GetProperty(match.Groups[2].Value) == null && type.GetField(match.Groups[2].Value) == null))
                 {
                     errors.Add("Unknown placeholder in mail template: " + match.Value);
@@ -110,6 +112,15 @@ namespace DataExtractionTool.View.UserControls.Mail
             }
 
             return errors;
+        }
+
+        private static Type BaseTypeNamed(Type type, string name)
+        {
+            while (type != null && type.Name != name)
+            {
+                type = type.BaseType;
+            }
+            return type;
         }
 
         /// <summary>
