@@ -156,6 +156,7 @@ namespace DataExtractionTool.Tests
                 try { process.Kill(); } catch (InvalidOperationException) { }
             }
             try { Directory.Delete(Root, true); } catch (IOException) { }
+            try { Directory.Delete(LocalDatabases, true); } catch (IOException) { }
         }
     }
 

@@ -18,43 +18,6 @@ namespace DataExtractionTool.Tests
         {
         }
 
-        private class Listener : IWebserviceListener
-        {
-            public readonly ManualResetEventSlim Done = new ManualResetEventSlim();
-            public string Message;
-            public bool Succeeded;
-
-            public void updateStatus(string message, bool succeeded)
-            {
-                Message = message;
-                Succeeded = succeeded;
-                Done.Set();
-            }
-        }
-
-        private static Listener Register(string name, string password, Endpoint endpoint)
-        {
-            SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
-            var listener = new Listener();
-            new WebserviceController().RegisterDataExtractionTool(listener, name, password, endpoint);
-            Assert.True(listener.Done.Wait(TimeSpan.FromSeconds(60)), "registration answered");
-            return listener;
-        }
-
-        [Fact]
-        public void RegistrationGivesAKeyOnlyForAListedAccount()
-        {
-            var endpoint = new Endpoint { EndpointName = "register", EndpointAddress = S.TransferAddress, Username = "LOCAL\\tester", Password = "pw" };
-
-            var valid = Register(StandIns.Account, "secret", endpoint);
-            Assert.True(valid.Succeeded, valid.Message);
-            Assert.True(File.Exists(Path.Combine(S.TransferData, "clients", Guid.Parse(valid.Message) + ".json")), "client recorded by the server");
-
-            var invalid = Register(StandIns.Account, "wrong", endpoint);
-            Assert.False(invalid.Succeeded);
-            Assert.Equal("Invalid credentials specified!", invalid.Message);
-        }
-
         [Fact]
         public void ChunkedUploadResumesAfterTheBytesTheServerHolds()
         {

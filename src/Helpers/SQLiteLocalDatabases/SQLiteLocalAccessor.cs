@@ -156,10 +156,10 @@ namespace DataExtractionTool.Helpers.SQLiteLocalDatabases
 			}
 			catch (SQLiteException e)
 			{
-				// Only a Locked result is retried: up to 5 more attempts 2 seconds apart, about 10
+				// Only a Locked or Busy result is retried: up to 5 more attempts 2 seconds apart, about 10
 				// seconds in all, then the error is rethrown. Other SQLite errors are rethrown at
 				// once.
-				if (e.ResultCode == SQLiteErrorCode.Locked)
+				if (e.ResultCode == SQLiteErrorCode.Locked || e.ResultCode == SQLiteErrorCode.Busy)
 				{
 					if (retry && retryCount < 5)
 					{
@@ -254,7 +254,7 @@ namespace DataExtractionTool.Helpers.SQLiteLocalDatabases
 			}
 			catch (SQLiteException e)
 			{
-				if (e.ResultCode == SQLiteErrorCode.Locked)
+				if (e.ResultCode == SQLiteErrorCode.Locked || e.ResultCode == SQLiteErrorCode.Busy)
 				{
 					if (retry && retryCount < 5)
 					{
@@ -297,7 +297,7 @@ namespace DataExtractionTool.Helpers.SQLiteLocalDatabases
 			}
 			catch (SQLiteException e)
 			{
-				if (e.ResultCode == SQLiteErrorCode.Locked)
+				if (e.ResultCode == SQLiteErrorCode.Locked || e.ResultCode == SQLiteErrorCode.Busy)
 				{
 					if (retry && retryCount < 5)
 					{
@@ -343,7 +343,7 @@ namespace DataExtractionTool.Helpers.SQLiteLocalDatabases
 			}
 			catch (SQLiteException e)
 			{
-				if (e.ResultCode == SQLiteErrorCode.Locked)
+				if (e.ResultCode == SQLiteErrorCode.Locked || e.ResultCode == SQLiteErrorCode.Busy)
 				{
 					if (retry && retryCount < 5)
 					{
@@ -425,7 +425,7 @@ namespace DataExtractionTool.Helpers.SQLiteLocalDatabases
 			}
 			catch (SQLiteException e)
 			{
-				if (e.ResultCode == SQLiteErrorCode.Locked)
+				if (e.ResultCode == SQLiteErrorCode.Locked || e.ResultCode == SQLiteErrorCode.Busy)
 				{
 					if (retry && retryCount < 5)
 					{
@@ -562,9 +562,9 @@ namespace DataExtractionTool.Helpers.SQLiteLocalDatabases
 			}
 			catch (SQLiteException e)
 			{
-				// Only Locked errors are retried, up to 5 times 2 seconds apart. A Busy result is
-				// rethrown at once.
-				if (e.ResultCode == SQLiteErrorCode.Locked)
+				// Locked and Busy (database is locked) errors are retried, up to 5 times 2 seconds
+				// apart.
+				if (e.ResultCode == SQLiteErrorCode.Locked || e.ResultCode == SQLiteErrorCode.Busy)
 				{
 					if (retry && retryCount < 5)
 					{
@@ -606,7 +606,7 @@ namespace DataExtractionTool.Helpers.SQLiteLocalDatabases
 			}
 			catch (SQLiteException e)
 			{
-				if (e.ResultCode == SQLiteErrorCode.Locked)
+				if (e.ResultCode == SQLiteErrorCode.Locked || e.ResultCode == SQLiteErrorCode.Busy)
 				{
 					if (retry && retryCount < 5)
 					{
@@ -647,7 +647,7 @@ namespace DataExtractionTool.Helpers.SQLiteLocalDatabases
 			}
 			catch (SQLiteException e)
 			{
-				if (e.ResultCode == SQLiteErrorCode.Locked)
+				if (e.ResultCode == SQLiteErrorCode.Locked || e.ResultCode == SQLiteErrorCode.Busy)
 				{
 					if (retry && retryCount < 5)
 					{
@@ -694,7 +694,7 @@ namespace DataExtractionTool.Helpers.SQLiteLocalDatabases
 			}
 			catch (SQLiteException e)
 			{
-				if (e.ResultCode == SQLiteErrorCode.Locked)
+				if (e.ResultCode == SQLiteErrorCode.Locked || e.ResultCode == SQLiteErrorCode.Busy)
 				{
 					if (retry && retryCount < 5)
 					{
@@ -754,7 +754,7 @@ namespace DataExtractionTool.Helpers.SQLiteLocalDatabases
 			}
 			catch (SQLiteException e)
 			{
-				if (e.ResultCode == SQLiteErrorCode.Locked)
+				if (e.ResultCode == SQLiteErrorCode.Locked || e.ResultCode == SQLiteErrorCode.Busy)
 				{
 					if (retry && retryCount < 5)
 					{
