@@ -1,7 +1,9 @@
 using System;
+using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using DataExtractionTool.Controller;
 using DataExtractionTool.Helpers;
 using DataExtractionTool.Helpers.Compression;
@@ -215,6 +217,26 @@ namespace DataExtractionTool.Tests
                 Thread.Sleep(100);
             }
             throw new Xunit.Sdk.XunitException("No mail with '" + text + "' in " + S.MailLog);
+        }
+
+        [Fact]
+        public void ReadsWaitWhileAnotherConnectionHoldsTheLocalDatabase()
+        {
+            using (var writer = new SQLiteConnection("Data Source=" + Path.Combine(StandIns.LocalDatabases, "DataExtractionSQliteDB.sqlite")))
+            {
+                writer.Open();
+                new SQLiteCommand("BEGIN EXCLUSIVE", writer).ExecuteNonQuery();
+                var release = Task.Run(() =>
+                {
+                    Thread.Sleep(1000);
+                    new SQLiteCommand("COMMIT", writer).ExecuteNonQuery();
+                });
+
+                var endpoints = LocalStorageController.GetInstance().GetListObjects<Endpoint>();
+
+                release.Wait();
+                Assert.Contains(endpoints, x => x.UniqueKey == S.Endpoint.UniqueKey);
+            }
         }
     }
 }
