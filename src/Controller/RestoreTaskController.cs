@@ -48,10 +48,8 @@ namespace DataExtractionTool.Controller
                 {
                     throw new InvalidOperationException("The task has no FTP settings!");
                 }
-                // The view stores the remote path (subfolder/filename) in the FTP settings.
-                var remoteFile = string.IsNullOrWhiteSpace(task.FTPSettings.Filename)
-                    ? string.Join("/", task.Subfolder, task.Filename)
-                    : task.FTPSettings.Filename;
+                // The task's own path; several tasks can share one FTP settings entry.
+                var remoteFile = string.IsNullOrEmpty(task.Subfolder) ? task.Filename : task.Subfolder + "/" + task.Filename;
                 try
                 {
                     FtpController.GetInstance().DownloadFile(task.FTPSettings, remoteFile, localFile);

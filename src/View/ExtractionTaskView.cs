@@ -4,6 +4,7 @@ using DataExtractionTool.Enums;
 using DataExtractionTool.Helpers;
 using DataExtractionTool.Helpers.Attributes;
 using DataExtractionTool.Helpers.TransactionDataHandlers;
+using DataExtractionTool.Helpers.Factories;
 using DataExtractionTool.Helpers.ViewHelper;
 using DataExtractionTool.Model;
 using DataExtractionTool.Model.ConnectionsModels;
@@ -109,7 +110,7 @@ namespace DataExtractionTool.View
             SourceLookupEdit.Properties.EditValueChanged += ConnectorValueChange;
 
             listHandlerAttributes = settings.TransActionHandelers.Values.ToList();
-            TransactionTypeLookUpEdit.Properties.DataSource = Enum.GetNames(typeof(TransactionTypes)).ToList();
+            TransactionTypeLookUpEdit.Properties.DataSource = SQLiteTypeFactory.getTransActionTypes();
             TransactionTypeLookUpEdit.EditValue = extractionTask.type.ToString();
             TransactionTypeLookUpEdit.Properties.EditValueChanged += TransactionTypeValueChange;
             DataHandlerLookUpEdit.Properties.EditValueChanged += DataHandlerValueChange;

@@ -33,6 +33,8 @@ namespace DataExtractionTool.Tests
                 var name = "extract-" + kind.MappingName + "-" + Guid.NewGuid().ToString("N");
                 using (var view = new ExtractionTaskView())
                 {
+                    Assert.All((System.Collections.Generic.IEnumerable<string>)Field<LookUpEdit>(view, "TransactionTypeLookUpEdit").Properties.DataSource,
+                        type => Assert.Contains(LocalStorageController.GetInstance().GetApplicationSettings().TransActionHandelers.Values, x => x.MatchingType.ToString() == type));
                     Field<TextEdit>(view, "NameEdit").Text = name;
                     Field<TextEdit>(view, "SetNameTextEdit").Text = "Orders";
                     Field<LookUpEdit>(view, "EndpointlookupEdit").Text = S.Endpoint.EndpointName;

@@ -66,28 +66,42 @@ namespace DataExtractionTool.Tests
         }
 
         [Fact]
-        public void RestoreDownloadsFromTheServerAndOverFtpRestoresAndRunsTheQuery()
+        public void RestoreDownloadsFromTheServerAndOverFtpEachTasksOwnFileAndRunsTheQuery()
         {
-            Sql("Stock", "CREATE TABLE Items (Id int, Note nvarchar(50)); INSERT INTO Items VALUES (1, 'old')");
-            var bak = Path.Combine(S.Folder("made"), "Stock.bak");
-            Sql("master", "BACKUP DATABASE Stock TO DISK = '" + bak + "'");
-            Compression.GetInstance().CompressFile(bak, "Stock.zip", Path.Combine(S.TransferData, "downloads"), true);
-            Compression.GetInstance().CompressFile(bak, "Stock.zip", S.Folder("ftp/ftp-restores"), true);
-
-            foreach (var overFtp in new[] { false, true })
+            string Backup(string database, int id)
             {
-                var database = overFtp ? "StockFtp" : "StockCopy";
+                Sql(database, "CREATE TABLE Items (Id int, Note nvarchar(50)); INSERT INTO Items VALUES (" + id + ", 'old')");
+                var bak = Path.Combine(S.Folder("made"), database + ".bak");
+                Sql("master", "BACKUP DATABASE " + database + " TO DISK = '" + bak + "'");
+                return bak;
+            }
+            var stock = Backup("Stock", 1);
+            Compression.GetInstance().CompressFile(stock, "Stock.zip", Path.Combine(S.TransferData, "downloads"), true);
+            Compression.GetInstance().CompressFile(stock, "Stock.zip", S.Folder("ftp/ftp-restores"), true);
+            Compression.GetInstance().CompressFile(Backup("Stock2", 2), "Stock2.zip", S.Folder("ftp/ftp-restores/more"), true);
+
+            // Both FTP tasks share one settings entry; the restore view writes the last saved task's path onto it.
+            var shared = Ftp("ftp-restores");
+            var cases = new (string database, string subfolder, string file, int id)[] { ("StockCopy", null, "Stock.zip", 1), ("StockFtp", "", "Stock.zip", 1), ("StockFtp2", "more", "Stock2.zip", 2) };
+            var tasks = cases.Select(x =>
+            {
                 // Restored over a database that exists (WITH REPLACE), as on a test server.
-                Sql(database, "CREATE TABLE Leftover (Id int)");
-                var task = Saved(new RestoreTask
+                Sql(x.database, "CREATE TABLE Leftover (Id int)");
+                var overFtp = x.subfolder != null;
+                if (overFtp)
+                    shared.Filename = x.subfolder + "/" + x.file;
+                return Saved(new RestoreTask
                 {
-                    Name = "restore " + database, Filename = "Stock.zip", Subfolder = overFtp ? "ftp-restores" : null, DownloadUsingFTP = overFtp, FTPSettings = overFtp ? Ftp(null) : null,
+                    Name = "restore " + x.database, Filename = x.file, Subfolder = x.subfolder, DownloadUsingFTP = overFtp, FTPSettings = overFtp ? shared : null,
                     Query = "UPDATE Items SET Note = '%%RestoreTask.Name%% %%RestoreTask.BatchNumber%%'"
-                }, SqlConnection(database, true));
+                }, SqlConnection(x.database, true));
+            }).ToList();
 
-                RunProgram("restore", task.ID.ToString());
+            for (var i = 0; i < cases.Length; i++)
+            {
+                RunProgram("restore", tasks[i].ID.ToString());
 
-                Assert.Equal("restore " + database + " 1", Sql(database, "SELECT Note FROM Items WHERE Id = 1"));
+                Assert.Equal(tasks[i].Name + " 1", Sql(cases[i].database, "SELECT Note FROM Items WHERE Id = " + cases[i].id));
             }
             Assert.False(File.Exists(Path.Combine(S.Folder("download"), "Stock.zip")), "download removed");
         }
