@@ -89,20 +89,10 @@ namespace DataExtractionTool.Controller
                 return;
             }
 
-            if (!TryMarkRunning(task))
+            if (TryPrepare(task))
             {
-                return;
+                Run(task);
             }
-            try
-            {
-                task.Prepare();
-            }
-            catch (Exception)
-            {
-                MarkFinished(task);
-                throw;
-            }
-            Run(task);
         }
 
         /// <summary>
@@ -124,20 +114,7 @@ namespace DataExtractionTool.Controller
                 return ExtractionTaskController.GetInstance().RunExtractionTask(extractionTask);
             }
 
-            if (!TryMarkRunning(task))
-            {
-                return null;
-            }
-            try
-            {
-                task.Prepare();
-            }
-            catch (Exception)
-            {
-                MarkFinished(task);
-                throw;
-            }
-            return Task.Factory.StartNew(() => Run(task), TaskCreationOptions.LongRunning);
+            return TryPrepare(task) ? Task.Factory.StartNew(() => Run(task), TaskCreationOptions.LongRunning) : null;
         }
 
         public Guid GetGuid()
@@ -218,12 +195,29 @@ namespace DataExtractionTool.Controller
             }
         }
 
-        private static bool TryMarkRunning(BaseTask task)
+        /// <summary>
+        /// Marks the task running and prepares it; false when it is running already. When Prepare
+        /// throws, the mark is taken back and the exception passed on.
+        /// </summary>
+        private static bool TryPrepare(BaseTask task)
         {
             lock (runningTasks)
             {
-                return runningTasks.Add(task.UniqueTaskID);
+                if (!runningTasks.Add(task.UniqueTaskID))
+                {
+                    return false;
+                }
             }
+            try
+            {
+                task.Prepare();
+            }
+            catch (Exception)
+            {
+                MarkFinished(task);
+                throw;
+            }
+            return true;
         }
 
         private static void MarkFinished(BaseTask task)
