@@ -10,6 +10,11 @@ namespace DataExtractionTool.Helpers
     public static class StringExtensions
     {
         /// <summary>
+        /// A %%TypeName.Member%% token, as TreeListHelper builds them.
+        /// </summary>
+        public const string PlaceholderPattern = @"%%(\w+)\.(\w+)%%";
+
+        /// <summary>
         /// Replaces each %%TypeName.Member%% token, as TreeListHelper builds them, with that
         /// property's or field's value on the object of that type or of a type derived from it.
         /// Tokens of a type not in the list stay as they are.
@@ -19,9 +24,9 @@ namespace DataExtractionTool.Helpers
             if (string.IsNullOrEmpty(text))
                 return text;
 
-            return Regex.Replace(text, @"%%(\w+)\.(\w+)%%", match =>
+            return Regex.Replace(text, PlaceholderPattern, match =>
             {
-                var source = objects.FirstOrDefault(o => o != null && IsOfType(o.GetType(), match.Groups[1].Value));
+                var source = objects.FirstOrDefault(o => o != null && BaseTypeNamed(o.GetType(), match.Groups[1].Value) != null);
                 if (source == null)
                     return match.Value;
 
@@ -34,14 +39,16 @@ namespace DataExtractionTool.Helpers
             });
         }
 
-        private static bool IsOfType(Type type, string name)
+        /// <summary>
+        /// The type itself or the nearest of its base types with that name; null when none has it.
+        /// </summary>
+        public static Type BaseTypeNamed(Type type, string name)
         {
-            for (; type != null; type = type.BaseType)
+            while (type != null && type.Name != name)
             {
-                if (type.Name == name)
-                    return true;
+                type = type.BaseType;
             }
-            return false;
+            return type;
         }
 
         public static string ToBase64(this string text)

@@ -100,11 +100,11 @@ namespace DataExtractionTool.View.UserControls.Mail
             }
 
             string text = SubjectTextBox.Text + "\n" + BodyTextBox.Text;
-            foreach (Match match in Regex.Matches(text, @"%%(\w+)\.(\w+)%%"))
+            foreach (Match match in Regex.Matches(text, StringExtensions.PlaceholderPattern))
             {
                 // A placeholder may name a base type, as the default template's tree (BaseTask)
                 // offers them to every task's template.
-                var type = placeholderTypes.Select(x => BaseTypeNamed(x, match.Groups[1].Value)).FirstOrDefault(x => x != null);
+                var type = placeholderTypes.Select(x => StringExtensions.BaseTypeNamed(x, match.Groups[1].Value)).FirstOrDefault(x => x != null);
                 if (type == null || (type.GetProperty(match.Groups[2].Value) == null && type.GetField(match.Groups[2].Value) == null))
                 {
                     errors.Add("Unknown placeholder in mail template: " + match.Value);
@@ -112,15 +112,6 @@ namespace DataExtractionTool.View.UserControls.Mail
             }
 
             return errors;
-        }
-
-        private static Type BaseTypeNamed(Type type, string name)
-        {
-            while (type != null && type.Name != name)
-            {
-                type = type.BaseType;
-            }
-            return type;
         }
 
         /// <summary>
