@@ -62,8 +62,6 @@ namespace DataExtractionTool.View
             AddGrid(new ConnectionGrid(), ConnectionsTabPage, pages);
             pages.Add(EndpointsTabPage);
             MainTabControl.TabPages.AddRange(pages.ToArray());
-
-            BindEndpoints();
         }
 
         private static void AddGrid(Control grid, XtraTabPage page, List<XtraTabPage> pages)
