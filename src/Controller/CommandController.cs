@@ -22,13 +22,13 @@ namespace DataExtractionTool.Controller
 
         public void RunCommands(List<CommandWrapper> commands)
         {
-            // Only the first command for each command and task pair is kept; Type is not compared,
-            // so two commands that differ only in type count as duplicates.
+            // Only the first command for each command, task and type is kept; tasks of different
+            // types may share an id.
             List<CommandWrapper> distinctList = new List<CommandWrapper>();
 
             //Only distinct entrys please as this could interfere while eg and enable and a disable.
             foreach (CommandWrapper command in commands)
-            if (distinctList.Where(dc => dc.Command == command.Command && dc.Task.Equals(command.Task)).FirstOrDefault() == null)
+            if (distinctList.Where(dc => dc.Command == command.Command && dc.Task.Equals(command.Task) && dc.Type == command.Type).FirstOrDefault() == null)
                 distinctList.Add(command);
 
             // Waiting before each command means a Run is finished before a later Disable or Reset

@@ -184,6 +184,8 @@ namespace DataExtractionTool.Tests
             enable.Save();
             Queue("commands", new CommandWrapper { Command = DetCommand.Run, Task = (int)run.ID, Type = TaskTypes.Backup });
             Queue("commands", new CommandWrapper { Command = DetCommand.Reset, Task = (int)run.ID, Type = TaskTypes.Backup });
+            // A command for a task of another type with the same id does not hide the backup's.
+            Queue("commands", new CommandWrapper { Command = DetCommand.Disable, Task = (int)disable.ID, Type = TaskTypes.Restore });
             Queue("commands", new CommandWrapper { Command = DetCommand.Disable, Task = (int)disable.ID, Type = TaskTypes.Backup });
             Queue("commands", new CommandWrapper { Command = DetCommand.Enable, Task = (int)enable.ID, Type = TaskTypes.Backup });
 
