@@ -248,6 +248,7 @@ namespace DataExtractionTool.Network
         public void StartUpload(List<FTPFile> Files)
         {
             m_Files = Files;
+            m_CurrentFile = null;
 
             //Check if local files exist
             foreach (FTPFile file in Files)
@@ -279,6 +280,7 @@ namespace DataExtractionTool.Network
         public void StartDownload(List<FTPFile> Files)
         {
             m_Files = Files;
+            m_CurrentFile = null;
 
             if (m_Files.Count > 0)
             {
@@ -351,6 +353,7 @@ namespace DataExtractionTool.Network
             else
             {
                 m_CurrentFile = m_Files[0];
+                m_CurrentFileBytesDownloaded = 0;
 
                 bool Resume;
                 // Resume is attempted only when WillResume is set and the remote file exists.
@@ -388,6 +391,7 @@ namespace DataExtractionTool.Network
             {
                 
                 m_CurrentFile = m_Files[0];
+                m_CurrentFileBytesDownloaded = 0;
                 bool resume = false;
                 // Files already marked Started or Completed are reopened with resume, so a batch
                 // rerun with the same entries continues rather than restarts.
@@ -407,8 +411,8 @@ namespace DataExtractionTool.Network
 
         private void PerformNextDownloadStep()
         {
-            // A return of zero or less is taken as end of file; the counters are never reset
-            // between files, so the per-file count keeps growing across a batch.
+            // A return of zero or less is taken as end of file; the per-file count starts again
+            // with each file, the total runs on across the batch.
             long bytes = m_Client.DoDownload();
             if (bytes > 0)
             {
