@@ -88,8 +88,10 @@ namespace DataExtractionTool.Controller
                 ws.ClientCredentials.Windows.AllowedImpersonationLevel = TokenImpersonationLevel.Impersonation;
                 ws.ClientCredentials.Windows.AllowNtlm = true;
 
-                ws.ClientCredentials.Windows.ClientCredential.Domain = endpoint.Username.Split('\\')[0];
-                ws.ClientCredentials.Windows.ClientCredential.UserName = endpoint.Username.Split('\\')[1];
+                // A user without a DOMAIN\ prefix is sent with an empty domain.
+                var user = endpoint.Username.Split('\\');
+                ws.ClientCredentials.Windows.ClientCredential.Domain = user.Length > 1 ? user[0] : string.Empty;
+                ws.ClientCredentials.Windows.ClientCredential.UserName = user.Length > 1 ? user[1] : user[0];
                 ws.ClientCredentials.Windows.ClientCredential.Password = endpoint.Password;
 
                 if (!endpoint.SSL)
@@ -190,8 +192,7 @@ namespace DataExtractionTool.Controller
             });
 
             // Runs whether the worker succeeded or faulted. Finish and the view cleanup therefore
-            // always happen. If the worker faulted, reading message.Result here rethrows as
-            // AggregateException.
+            // always happen. A faulted worker reaches the listener as "Error".
             taskList.SubTasks.Add(mainTask.ContinueWith((message) =>
                 {
                     task.Finish(this);
@@ -199,7 +200,7 @@ namespace DataExtractionTool.Controller
                     {
                         view.RemoveTaskToListener(task);
                     }
-                    if(message != null && message.Result != null)
+                    if(message != null && message.Exception == null && message.Result != null)
                     {
                         listener?.updateStatus(message.Result.ToString(), true);
                         return;
@@ -265,7 +266,7 @@ namespace DataExtractionTool.Controller
                     {
                         view.RemoveTaskToListener(task);
                     }
-                    if (message != null && message.Result != null)
+                    if (message != null && message.Exception == null && message.Result != null)
                     {
                         listener?.updateStatus(message.Result.ToString(), true);
                         return;
@@ -331,8 +332,8 @@ namespace DataExtractionTool.Controller
         }
 
         /// <summary>
-        /// Scheduler variant of continueWebserviceCall. It registers the task with the view but
-        /// never removes it. Finish runs on the worker thread.
+        /// Scheduler variant of continueWebserviceCall. It registers the task with the view and
+        /// removes it after Finish, which runs on the worker thread.
         /// </summary>
         public TaskList continueWebserviceCallScheduler(DataExtractionTool.Model.Tasks.ExtractionTask task)
         {
@@ -362,6 +363,7 @@ namespace DataExtractionTool.Controller
                 remoteFileInfo.StreamPosition = GetPositionForStream(task.Name, task.BatchNumber);
                 UploadFile(remoteFileInfo, fileInfo, task);
                 task.Finish(this);
+                view.RemoveTaskToListener(task);
             });
             taskList.MainTasks.Add(mainTask);
             return taskList;

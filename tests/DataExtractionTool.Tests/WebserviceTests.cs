@@ -47,7 +47,9 @@ namespace DataExtractionTool.Tests
             var controller = new WebserviceController();
 
             var fresh = S.Folder("download-fresh-" + name);
-            Assert.Equal(content.Length, controller.DownloadFile(fresh, S.Endpoint, new DownloadRequest { Filename = name }));
+            // A user without a DOMAIN\ prefix works as well.
+            var noDomain = new Endpoint { EndpointAddress = S.TransferAddress, Username = "tester", Password = "pw", UniqueKey = S.Endpoint.UniqueKey };
+            Assert.Equal(content.Length, controller.DownloadFile(fresh, noDomain, new DownloadRequest { Filename = name }));
             Assert.Equal(content, File.ReadAllBytes(Path.Combine(fresh, name)));
 
             // A leftover is kept as it is and only the bytes after it are fetched.
