@@ -40,9 +40,9 @@ namespace DataExtractionTool.Model.ConnectionsModels
 
         public override string CreateConnectionString(bool isRestoreCommand = false)
         {
-            // Only paths ending in ".mbd" use the Jet 4.0 provider. Every other path, ".mdb"
-            // included, uses ACE 12.0, and a null FilePath throws here.
-            if (FilePath.ToLower().EndsWith(".mbd"))
+            // Only paths ending in ".mdb" use the Jet 4.0 provider. Every other path uses ACE
+            // 12.0, and a null FilePath throws here.
+            if (FilePath.ToLower().EndsWith(".mdb"))
                 return string.Format("Provider=Microsoft.Jet.OLEDB.4.0; Data source= {0}",
                 FilePath);
             return string.Format("Provider=Microsoft.ACE.OLEDB.12.0; Data Source= {0};",
