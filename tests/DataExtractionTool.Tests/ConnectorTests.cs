@@ -156,11 +156,11 @@ namespace DataExtractionTool.Tests
         }
 
         /// <summary>
-        /// The smallest workbook Excel readers accept: one sheet, inline strings.
+        /// The smallest workbook Excel readers accept: one sheet, inline strings; its name is in braces.
         /// </summary>
         private string Workbook()
         {
-            var file = Path.Combine(S.Folder("sources"), Guid.NewGuid().ToString("N") + ".xlsx");
+            var file = Path.Combine(S.Folder("sources"), Guid.NewGuid().ToString("B") + ".xlsx");
             var sheet = new StringBuilder("<worksheet xmlns=\"http://schemas.openxmlformats.org/spreadsheetml/2006/main\"><sheetData>");
             sheet.Append("<row r=\"1\"><c r=\"A1\" t=\"inlineStr\"><is><t>Id</t></is></c><c r=\"B1\" t=\"inlineStr\"><is><t>Name</t></is></c></row>");
             for (int i = 0; i < People.Length; i++)

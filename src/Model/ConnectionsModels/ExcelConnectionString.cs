@@ -41,8 +41,8 @@ namespace DataExtractionTool.Model.ConnectionsModels
         {
             // The "Excel 12.0 Macro" extended property makes ACE treat the file as a macro-enabled
             // workbook. FilePath is inserted as-is, so a semicolon in it would split the string.
-            return string.Format("Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" +
-                FilePath + ";Extended Properties='Excel 12.0 Macro;'");
+            return string.Format("Provider=Microsoft.ACE.OLEDB.12.0;Data Source={0};Extended Properties='Excel 12.0 Macro;'",
+                FilePath);
         }
 
         public override ClientConnectorWrapper GetClientConnectionWrapper()
