@@ -49,8 +49,8 @@ namespace DataExtractionTool.Model
         {
             try
             {
-                // An empty version string is treated as failure; only SqlException is caught, so
-                // other errors propagate.
+                // An empty version string is treated as failure; only SMO's connection failure is
+                // caught, so other errors propagate.
                 if (String.IsNullOrWhiteSpace((new Server(getServerObject())).Information.Version.ToString()))
                 {
                     return false;
@@ -58,7 +58,7 @@ namespace DataExtractionTool.Model
 
                 return true;
             }
-            catch (SqlException ex)
+            catch (ConnectionFailureException ex)
             {
                 string message = ex.Message;
 
@@ -75,7 +75,8 @@ namespace DataExtractionTool.Model
 
         /// <summary>
         /// Only the instance name is kept from ServerName; the host part is ignored and the local
-        /// machine "." is always used, e.g. "HOST\SQL1" becomes ".\SQL1".
+        /// machine "." is always used, e.g. "HOST\SQL1" becomes ".\SQL1" and "HOST" becomes ".".
+        /// The connection opens DatabaseName.
         /// </summary>
         public ServerConnection getServerObject()
         {
@@ -85,18 +86,18 @@ namespace DataExtractionTool.Model
             string instanceName = string.Empty;
             if (ServerName.Contains('\\'))
             {
-                instanceName = ServerName.Split('\\')[1];
+                instanceName = "\\" + ServerName.Split('\\')[1];
             }
 
             if(!this.WAmode)
             {
                 // Without WAmode, SQL authentication uses UserName and Password; with it, Windows
                 // authentication is used and the credentials are ignored.
-                return new ServerConnection{ServerInstance = ".\\" + instanceName, LoginSecure = false, Login =login, Password = password};
+                return new ServerConnection{ServerInstance = "." + instanceName, LoginSecure = false, Login =login, Password = password, DatabaseName = DatabaseName};
             }
             else
             {
-                return new ServerConnection { ServerInstance = ".\\" + instanceName, LoginSecure = true };
+                return new ServerConnection { ServerInstance = "." + instanceName, LoginSecure = true, DatabaseName = DatabaseName };
             }
 
         }

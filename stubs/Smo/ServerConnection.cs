@@ -1,5 +1,7 @@
 // Stand-in for Microsoft.SqlServer.Management.Common.ServerConnection (SMO ConnectionInfo): the
 // members the program calls, handing on to System.Data.SqlClient over one kept-open connection.
+// As SMO does, a failure to connect is thrown as ConnectionFailureException around the SqlException.
+using System;
 using System.Data.SqlClient;
 
 namespace Microsoft.SqlServer.Management.Common
@@ -18,11 +20,14 @@ namespace Microsoft.SqlServer.Management.Common
 
         public string Password { get; set; }
 
+        /// <summary>The database the connection opens; the login's default one when empty.</summary>
+        public string DatabaseName { get; set; }
+
         public string ConnectionString
         {
             get
             {
-                var builder = new SqlConnectionStringBuilder { DataSource = ServerInstance ?? "." };
+                var builder = new SqlConnectionStringBuilder { DataSource = ServerInstance ?? ".", InitialCatalog = DatabaseName ?? "" };
                 if (LoginSecure)
                 {
                     builder.IntegratedSecurity = true;
@@ -47,7 +52,14 @@ namespace Microsoft.SqlServer.Management.Common
                 }
                 if (connection.State != System.Data.ConnectionState.Open)
                 {
-                    connection.Open();
+                    try
+                    {
+                        connection.Open();
+                    }
+                    catch (SqlException e)
+                    {
+                        throw new ConnectionFailureException("Failed to connect to server " + ServerInstance + ".", e);
+                    }
                 }
                 return connection;
             }
@@ -76,6 +88,15 @@ namespace Microsoft.SqlServer.Management.Common
             {
                 return command.ExecuteReader();
             }
+        }
+    }
+
+    /// <summary>SMO's exception for a connection that could not be opened; the cause is inside.</summary>
+    public class ConnectionFailureException : Exception
+    {
+        public ConnectionFailureException(string message, Exception innerException)
+            : base(message, innerException)
+        {
         }
     }
 }

@@ -22,6 +22,7 @@ namespace DataExtractionTool.Tests
     public class ConnectorTests : ProgramTests
     {
         private static readonly string[] People = { "1 Jansen", "2 O'Brien", "3 de Vries" };
+        private const string PeopleTable = "CREATE TABLE People (Id INTEGER, Name VARCHAR(50)); INSERT INTO People VALUES (1, 'Jansen'), (2, 'O''Brien'), (3, 'de Vries')";
 
         public ConnectorTests(StandIns standIns) : base(standIns)
         {
@@ -37,6 +38,16 @@ namespace DataExtractionTool.Tests
         public void ExcelExtractionUploadsTheRows()
         {
             Assert.Equal(People, Extract(Connection("ExcelConnectionString", "FilePath", Workbook()), "SELECT Id, Name FROM [Sheet1$]"));
+        }
+
+        [Fact]
+        public void SmoExtractionUploadsTheRowsOfItsDatabase()
+        {
+            var database = "People" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            Sql(database, PeopleTable);
+            var connection = new SmoConnection { ServerName = ".\\SQL1", DatabaseName = database, UserName = "sa", Password = StandIns.SqlPassword };
+            connection.Save();
+            Assert.Equal(People, Extract(connection, "SELECT Id, Name FROM People"));
         }
 
         [Fact]
@@ -150,7 +161,7 @@ namespace DataExtractionTool.Tests
             using (var sqlite = new SQLiteConnection("Data Source=" + file + ";Pooling=False;"))
             {
                 sqlite.Open();
-                new SQLiteCommand("CREATE TABLE People (Id INTEGER, Name VARCHAR(50)); INSERT INTO People VALUES (1, 'Jansen'), (2, 'O''Brien'), (3, 'de Vries')", sqlite).ExecuteNonQuery();
+                new SQLiteCommand(PeopleTable, sqlite).ExecuteNonQuery();
             }
             return file;
         }

@@ -138,7 +138,7 @@ namespace DataExtractionTool.Tests
                 ? (ParentConnectionString)new SmoConnection { ServerName = ".\\SQL1", DatabaseName = database, UserName = "sa", Password = StandIns.SqlPassword }
                 : SqlConnection(database);
             connection.Save();
-            // SMO runs queries in the login's default database, so the table is named with its own.
+            // The table is named with its own database, as a query may do.
             BaseTask Extraction(string name, ITransactionDataHandler handler, string dateWhereClause = null, TransactionTypes type = TransactionTypes.Incremental) =>
                 Saved(new ExtractionTask { Name = database + name, SetName = "Sales", Query = "SELECT Id, Amount, Created, Modified FROM " + database + ".dbo.Sales",
                     DateWhereClause = dateWhereClause, Handler = handler, type = type }, connection);
