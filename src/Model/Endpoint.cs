@@ -72,7 +72,8 @@ namespace DataExtractionTool.Model
         /// </summary>
         public override void Save()
         {
-            SetCommaUsageToList();
+            if (Usages != null)
+                EndpointsUsages = string.Join(", ", Usages);
             SaveEncryptedSettings();
             base.Save();
         }

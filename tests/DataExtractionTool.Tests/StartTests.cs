@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using DataExtractionTool.Controller;
+using DataExtractionTool.Enums;
 using DataExtractionTool.Helpers;
 using DataExtractionTool.Helpers.Exceptions;
 using DataExtractionTool.Model;
@@ -91,6 +92,16 @@ namespace DataExtractionTool.Tests
             task.Delete();
             endpoint.Delete();
             Assert.DoesNotContain(Endpoints(), x => x.ID == endpoint.ID);
+        }
+
+        [Fact]
+        public void AnEndpointStoresItsUsages()
+        {
+            var endpoint = new Endpoint { EndpointName = "used", EndpointAddress = S.TransferAddress, Username = "LOCAL\\tester", Password = "pw", UniqueKey = Guid.NewGuid().ToString(),
+                Usages = new System.Collections.Generic.List<EndpointUsage> { default(EndpointUsage) } };
+            endpoint.Save();
+            Assert.Single(Endpoints().Single(x => x.ID == endpoint.ID).Usages);
+            endpoint.Delete();
         }
 
         [Fact]
