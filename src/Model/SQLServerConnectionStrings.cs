@@ -58,10 +58,9 @@ namespace DataExtractionTool.Model
                     string mess = e.Message;
                     if (e.InnerException != null)
                         mess += e.InnerException;
-                    // The dialog text is built from the normal string, not the restore variant,
-                    // even when isRestoreCommand was true.
+                    // The dialog text names the string that was tried, the restore variant included.
                     mess += "ConString = ";
-                    mess += CreateConnectionString();
+                    mess += CreateConnectionString(isRestoreCommand);
                     DataExtractionTool.Controller.DialogController.openDialog(DataExtractionTool.View.TypeMessage.Error, mess);
                     return false;
                 }
@@ -83,10 +82,10 @@ namespace DataExtractionTool.Model
                 string conString = ConnectionStringNoDatabase;
                 if (!WAmode)
                 {
-                    conString += "User Id=" + UserName + ";Password=" + Password + ";Trusted_Connection=False";
-                    // Only {0} is a placeholder here. The user name and password are concatenated
-                    // before Format, so a brace in either of them makes Format throw.
+                    // Only {0} is a placeholder here. The user name and password are appended after
+                    // Format, so a brace in either of them is kept as it is.
                     conString = string.Format(conString, ServerName);
+                    conString += "User Id=" + UserName + ";Password=" + Password + ";Trusted_Connection=False";
                 }
                 else
                 {
@@ -271,7 +270,7 @@ namespace DataExtractionTool.Model
         /// </summary>
         public override string GetServerInformation()
         {
-            var testStat = new SqlConnection();
+            using var testStat = new SqlConnection();
             string conString = CreateConnectionString();
             testStat.ConnectionString = conString;
             var getServerStats = new SqlCommand("SELECT 'Server: ' + @@SERVERNAME + ' by user: ' + SUSER_NAME() + char(13) + ' Running on version: ' + @@VERSION");
@@ -279,7 +278,7 @@ namespace DataExtractionTool.Model
             {
                 testStat.Open();
                 getServerStats.Connection = testStat;
-                var reader = getServerStats.ExecuteReader();
+                using var reader = getServerStats.ExecuteReader();
                 if (reader != null)
                 {
                     var dstSchema = new DataTable();
@@ -301,7 +300,7 @@ namespace DataExtractionTool.Model
         /// </summary>
         public override string GetRunningTime()
         {
-            var testStat = new SqlConnection();
+            using var testStat = new SqlConnection();
             string conString = CreateConnectionString();
             testStat.ConnectionString = conString;
             var getServerStats = new SqlCommand("SET NOCOUNT ON\r\nDECLARE @crdate DATETIME, @hr VARCHAR(50), @min VARCHAR(5)\r\nSELECT @crdate=crdate FROM sysdatabases WHERE NAME='tempdb'\r\nSELECT @hr=(DATEDIFF ( mi, @crdate,GETDATE()))/60\r\nIF ((DATEDIFF ( mi, @crdate,GETDATE()))/60)=0\r\nSELECT @min=(DATEDIFF ( mi, @crdate,GETDATE()))\r\nELSE\r\nSELECT @min=(DATEDIFF ( mi, @crdate,GETDATE()))-((DATEDIFF( mi, @crdate,GETDATE()))/60)*60\r\nselect 'SQL Server \"' + CONVERT(VARCHAR(20),SERVERPROPERTY('SERVERNAME'))+'\" is Online for the past '+@hr+' hours & '+@min+' minutes'\r\n/*IF NOT EXISTS (SELECT 1 FROM master.dbo.sysprocesses WHERE program_name = N'SQLAgent - Generic Refresher')\r\nBEGIN\r\nselect 'SQL Server is running but SQL Server Agent <<NOT>> running'\r\nEND\r\nELSE BEGIN\r\nselect 'SQL Server and SQL Server Agent both are running'\r\nEND*/");
@@ -309,7 +308,7 @@ namespace DataExtractionTool.Model
             {
                 testStat.Open();
                 getServerStats.Connection = testStat;
-                var reader = getServerStats.ExecuteReader();
+                using var reader = getServerStats.ExecuteReader();
                 if (reader != null)
                 {
                     var dstSchema = new DataTable();

@@ -158,6 +158,19 @@ namespace DataExtractionTool.Tests
             }
         }
 
+        [Fact]
+        public void AFailedConnectionTestSaysTheLoginFailed()
+        {
+            var restoreTarget = new SqlServerConnectionStrings { ServerName = S.SqlDataSource, DatabaseName = "master", UserName = "sa", Password = "{wrong}", IsRestore = true };
+            var smo = new SmoConnection { ServerName = ".\\SQL1", DatabaseName = "master", UserName = "sa", Password = "{wrong}" };
+            foreach (var connection in new ParentConnectionString[] { restoreTarget, smo })
+            {
+                var tested = true;
+                Assert.Contains("Login failed", Assert.Single(AnswerDialogs(() => tested = connection.TestConnection(true))));
+                Assert.False(tested);
+            }
+        }
+
         private static System.Collections.Generic.List<Endpoint> Endpoints()
         {
             return LocalStorageController.GetInstance().GetListObjects<Endpoint>();
