@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using DataExtractionTool.Controller;
+using DataExtractionTool.Enums;
 using DataExtractionTool.Helpers;
 using DataExtractionTool.Helpers.Exceptions;
 using DataExtractionTool.Model;
@@ -94,6 +95,16 @@ namespace DataExtractionTool.Tests
         }
 
         [Fact]
+        public void AnEndpointStoresItsUsages()
+        {
+            var endpoint = new Endpoint { EndpointName = "used", EndpointAddress = S.TransferAddress, Username = "LOCAL\\tester", Password = "pw", UniqueKey = Guid.NewGuid().ToString(),
+                Usages = new System.Collections.Generic.List<EndpointUsage> { default(EndpointUsage) } };
+            endpoint.Save();
+            Assert.Single(Endpoints().Single(x => x.ID == endpoint.ID).Usages);
+            endpoint.Delete();
+        }
+
+        [Fact]
         public void EachConnectionTypeGetsItsEditorNewOrForAStoredConnection()
         {
             var controller = ConnectorController.getInstance();
@@ -144,6 +155,19 @@ namespace DataExtractionTool.Tests
                 Assert.Equal(database, stored.DatabaseName);
                 Assert.Equal("sa", stored.UserName);
                 Assert.True(stored.WasTestedSuccesfully);
+            }
+        }
+
+        [Fact]
+        public void AFailedConnectionTestSaysTheLoginFailed()
+        {
+            var restoreTarget = new SqlServerConnectionStrings { ServerName = S.SqlDataSource, DatabaseName = "master", UserName = "sa", Password = "{wrong}", IsRestore = true };
+            var smo = new SmoConnection { ServerName = ".\\SQL1", DatabaseName = "master", UserName = "sa", Password = "{wrong}" };
+            foreach (var connection in new ParentConnectionString[] { restoreTarget, smo })
+            {
+                var tested = true;
+                Assert.Contains("Login failed", Assert.Single(AnswerDialogs(() => tested = connection.TestConnection(true))));
+                Assert.False(tested);
             }
         }
 
