@@ -7,6 +7,7 @@ using System.Threading.Tasks;
 using DataExtractionTool.Controller;
 using DataExtractionTool.Helpers;
 using DataExtractionTool.Helpers.Compression;
+using DataExtractionTool.Helpers.SQLiteLocalDatabases;
 using DataExtractionTool.Model;
 using DataExtractionTool.Model.Mail;
 using DataExtractionTool.Model.Tasks;
@@ -236,6 +237,19 @@ namespace DataExtractionTool.Tests
 
                 release.Wait();
                 Assert.Contains(endpoints, x => x.UniqueKey == S.Endpoint.UniqueKey);
+            }
+
+            // Only a lock is waited for: a query that fails otherwise reaches the caller.
+            var failing = Task.Run(() => new LocalDatabase().Run("SELECT * FROM NoSuchTable"));
+            Assert.IsType<SQLiteException>(Assert.Throws<AggregateException>(() => failing.Wait(10000)).InnerException);
+        }
+
+        private class LocalDatabase : LocalSQLiteManager
+        {
+            public void Run(string query)
+            {
+                CheckForDataBase("DataExtractionSQliteDB", out _);
+                RunQuery(query);
             }
         }
     }

@@ -61,8 +61,8 @@ namespace DataExtractionTool.Helpers.SQLiteLocalDatabases
 		/// <param name="query">Query to be run</param>
 		protected void RunQuery(string query)
 		{
-			// Any exception, not just a lock, leads to a 2 second wait and another try with no
-			// limit on attempts.
+			// Only a Locked or Busy result leads to a 2 second wait and another try, with no limit
+			// on attempts; any other error reaches the caller.
 			try
 			{
 				using (var cn = new SQLiteConnection("Data Source=" + this.Path + ";Version=3;", true))
@@ -81,7 +81,7 @@ namespace DataExtractionTool.Helpers.SQLiteLocalDatabases
 					cn.Close();
 				}
 			}
-			catch (Exception)
+			catch (SQLiteException e) when (e.ResultCode == SQLiteErrorCode.Locked || e.ResultCode == SQLiteErrorCode.Busy)
 			{
 				Thread.Sleep(2000);
 				this.RunQuery(query);
