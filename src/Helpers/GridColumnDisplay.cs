@@ -19,10 +19,9 @@ namespace DataExtractionTool.Helpers
         {
             foreach (PropertyInfo property in typeOfValues.GetProperties())
             {
-                if (property.PropertyType == typeof(System.DateTime))
+                // A DateTime property with no lookup column is skipped, as in the check below.
+                if (property.PropertyType == typeof(System.DateTime) && Columns[property.Name] != null)
                 {
-                    // The DateTime branch indexes Columns without the null check used below, so it
-                    // assumes the lookup has a column for every DateTime property.
                     Columns[property.Name].FormatType = DevExpress.Utils.FormatType.DateTime;
                     Columns[property.Name].FormatString = "dd/MM/yyyy HH:mm:ss";
                 }
@@ -49,6 +48,7 @@ namespace DataExtractionTool.Helpers
                 {
                     if (property.PropertyType == typeof(System.DateTime))
                     {
+                        Columns[property.Name].DisplayFormat.FormatType = DevExpress.Utils.FormatType.DateTime;
                         Columns[property.Name].DisplayFormat.FormatString = "dd/MM/yyyy HH:mm:ss";
                     }
                     ShowPropertyAttribute attribute = (ShowPropertyAttribute)property.GetCustomAttributes(typeof(ShowPropertyAttribute), false).FirstOrDefault();

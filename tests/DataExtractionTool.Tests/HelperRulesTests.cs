@@ -7,6 +7,7 @@ using DataExtractionTool.Helpers.ReflectionHelpers;
 using DataExtractionTool.Model;
 using DataExtractionTool.Model.ConnectionsModels;
 using DataExtractionTool.Helpers.TypeMapper;
+using DevExpress.XtraEditors.Controls;
 using Xunit;
 
 namespace DataExtractionTool.Tests
@@ -35,6 +36,17 @@ namespace DataExtractionTool.Tests
             Assert.NotEqual("geheim wachtwoord", cipher);
             Assert.Equal("geheim wachtwoord", EncryptionHelper.Decrypt(cipher));
             Assert.Throws<EncryptionException>(() => EncryptionHelper.Decrypt("not base64 at all!"));
+        }
+
+        [Fact]
+        public void LookupColumnsAreFormattedAndHiddenOnlyWhereTheLookupHasThem()
+        {
+            var columns = new LookUpColumnInfoCollection { new LookUpColumnInfo("EndpointName"), new LookUpColumnInfo("Username") };
+
+            GridColumnDisplay.ColumnsDisplay(columns, typeof(Endpoint));
+
+            Assert.True(columns["EndpointName"].Visible);
+            Assert.False(columns["Username"].Visible);
         }
 
         [Fact]
