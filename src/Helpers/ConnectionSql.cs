@@ -127,7 +127,7 @@ namespace DataExtractionTool.Helpers
         }
 
         /// <summary>
-        /// Opens the connection itself and closes it only on the success path; the reader is never
+        /// Opens the connection itself and closes it on success and on failure; the reader is never
         /// closed explicitly, closing the connection ends it.
         /// </summary>
         protected override void GetInsertQueries(string query, string DateWhereClause)
@@ -220,6 +220,7 @@ namespace DataExtractionTool.Helpers
             }
             catch (Exception e)
             {
+                this.conn.Close();
                 this.addLogMessage("data fetch in" + typeof(ConnectionSql).Name, e);
                 // Logs and rethrows, so callers still see the original exception.
                 throw;
@@ -297,7 +298,8 @@ namespace DataExtractionTool.Helpers
         public List<DataType> getDataForTypeValidation(string query)
         {
             this.ColumnData = new List<DataType>();
-            this.conn = new SqlConnection();
+            // Disposed when the method ends, so a failing query does not leave it open.
+            using var conn = this.conn = new SqlConnection();
             this.createConnectionString();
             this.conn.ConnectionString = this.conString;
             this.conn.Open();
@@ -323,7 +325,7 @@ namespace DataExtractionTool.Helpers
         /// </summary>
         public bool validateQuery(string query, out DataTable results)
         {
-            this.conn = new SqlConnection();
+            using var conn = this.conn = new SqlConnection();
             this.createConnectionString();
             this.conn.ConnectionString = this.conString;
             this.conn.Open();

@@ -93,7 +93,7 @@ namespace DataExtractionTool.Helpers
                 
                 // Only string columns get a size constraint, for example "(50)" when ColumnSize is
                 // 50.
-                if (row["DataType"] is string)
+                if (row["DataType"] as Type == typeof(string))
                 {
                     data.Constraint = "(" + row["ColumnSize"] + ")";
                 }
@@ -172,10 +172,11 @@ namespace DataExtractionTool.Helpers
                             catch (Exception e)
                             {
                                 addLogMessage("data fetch in" + typeof(OdbcConnectionString).Name,e);
+                                throw;
                             }
                         }
-                        // Close is called only on the normal path. If the read throws, the
-                        // connection stays open, because this method never disposes it.
+                        // Close is called here on the normal path and in the catch below when
+                        // the command or the read throws.
                         this.conn.Close();
                     }
                 }
@@ -192,6 +193,7 @@ namespace DataExtractionTool.Helpers
             }
             catch (Exception e)
             {
+                this.conn.Close();
                 addLogMessage("data fetch in" + typeof(OdbcConnectionString).Name, e);
                 throw;
             }
