@@ -34,7 +34,7 @@ namespace DataExtractionTool.Helpers.SQLite
         public void createSQLite(string taskName)
         {
             addLogMessage("Creating SQLite in" + typeof(SQLiteIncrement).Name);
-            // Creation errors are only logged, so a later execute may run against a missing
+            // Creation errors are logged and rethrown, so no execute runs against a missing
             // database.
             try
             {
@@ -46,6 +46,7 @@ namespace DataExtractionTool.Helpers.SQLite
             catch (Exception e)
             {
                 addLogMessage("Error in creating SQLIte"+ typeof(SQLiteIncrement).Name, e);
+                throw;
             }
         }
 

@@ -36,7 +36,7 @@ namespace DataExtractionTool.Helpers.SQLite
 
         /// <summary>
         /// prepare must run first, otherwise ReplaceCriteria is still null when the identity table
-        /// is created; unlike the incremental writer, errors here propagate.
+        /// is created; as in the incremental writer, errors here propagate.
         /// </summary>
         public void createSQLite(String taskName)
         {
