@@ -29,6 +29,7 @@ namespace DataExtractionTool.Helpers.ViewHelper
             TransparencyKey = System.Drawing.Color.Turquoise;
             BackColor = System.Drawing.Color.Turquoise;
             TextMeno.TextChanged += TextChanged;
+            pictureEdit1.Click += pictureEdit1_Click;
             // Setting the text after subscribing fires TextChanged, so the scroll bar decision is
             // made for the initial help text too.
             TextMeno.Text = user.HelpTexts;
@@ -46,10 +47,6 @@ namespace DataExtractionTool.Helpers.ViewHelper
             System.Drawing.Rectangle bounds = vi.BorderPainter.CalcBoundsByClientRectangle(e1);
             cache.Dispose();
             TextMeno.Properties.ScrollBars = bounds.Height > TextMeno.Height ? ScrollBars.Vertical : ScrollBars.None;
-
-            // This runs on every text change, so each change adds another Click handler to the
-            // picture.
-            pictureEdit1.Click += pictureEdit1_Click;
         }
 
         private void load(object sender, EventArgs e)
