@@ -32,15 +32,15 @@ namespace DataExtractionTool.Helpers.TransactionDataHandlers
         public DateTime LastRun { get; set; }
 
         /// <summary>
-        /// Creation after LastRun wins over modification; the date columns must hold DateTime
-        /// values, as a DBNull fails the cast.
+        /// Creation after LastRun wins over modification; the creation column must hold DateTime
+        /// values, as a DBNull fails the cast, while an empty modification date means not modified.
         /// </summary>
         public TypeRecord WhatDoINeedToDo(IDataReader reader)
         {
 
             if (DateTime.Compare(LastRun, (DateTime)reader[DateCreatedCol]) < 0)
                 return TypeRecord.Insert;
-            if ((!String.IsNullOrWhiteSpace(DateModifiedCol)) && DateTime.Compare(LastRun, (DateTime)reader[DateModifiedCol]) < 0)
+            if ((!String.IsNullOrWhiteSpace(DateModifiedCol)) && reader[DateModifiedCol] is DateTime modified && DateTime.Compare(LastRun, modified) < 0)
                 return TypeRecord.Update;
             return TypeRecord.Skip;
         }

@@ -44,6 +44,9 @@ namespace DataExtractionTool.Helpers.TransactionDataHandlers
         public DateTime Prepare(string extractionName, string DataSetname)
         {
             DateTime timeOfRun = DateTime.Now;
+            // Each run counts its own new rows and its own highest key.
+            NewRows = 0;
+            maxIntFromData = 0;
             WebserviceController wc = new WebserviceController();
             // The maximum ID already stored is fetched for this data set before reading.
             MaxID = wc.getMyMaxID(DataSetname, PrimaryKey, extractionName);

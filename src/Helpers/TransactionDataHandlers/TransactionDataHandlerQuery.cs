@@ -26,8 +26,7 @@ namespace DataExtractionTool.Helpers.TransactionDataHandlers
 
 
         /// <summary>
-        /// Every row read counts as new; the counter is never cleared, so repeated runs on one
-        /// instance add up.
+        /// Every row read counts as new; Prepare clears the counter, so each run counts its own.
         /// </summary>
         public TypeRecord WhatDoINeedToDo(IDataReader reader)
         {
@@ -40,6 +39,7 @@ namespace DataExtractionTool.Helpers.TransactionDataHandlers
 
         public DateTime Prepare(string extractionName, string DataSetname)
         {
+            NewRows = 0;
             return DateTime.Now;
         }
 
