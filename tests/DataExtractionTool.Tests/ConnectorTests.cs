@@ -21,7 +21,7 @@ namespace DataExtractionTool.Tests
     /// </summary>
     public class ConnectorTests : ProgramTests
     {
-        private static readonly string[] People = { "1 Jansen", "2 O'Brien", "3 de Vries" };
+        private static readonly string[] People = { "1 Jansen", "2 O'Brien", "2 O'Brien", "3 de Vries", @"4 LOCAL\bakker" };
 
         public ConnectorTests(StandIns standIns) : base(standIns)
         {
@@ -150,7 +150,7 @@ namespace DataExtractionTool.Tests
             using (var sqlite = new SQLiteConnection("Data Source=" + file + ";Pooling=False;"))
             {
                 sqlite.Open();
-                new SQLiteCommand("CREATE TABLE People (Id INTEGER, Name VARCHAR(50)); INSERT INTO People VALUES (1, 'Jansen'), (2, 'O''Brien'), (3, 'de Vries')", sqlite).ExecuteNonQuery();
+                new SQLiteCommand(@"CREATE TABLE People (Id INTEGER, Name VARCHAR(50)); INSERT INTO People VALUES (1, 'Jansen'), (2, 'O''Brien'), (2, 'O''Brien'), (3, 'de Vries'), (4, 'LOCAL\bakker')", sqlite).ExecuteNonQuery();
             }
             return file;
         }

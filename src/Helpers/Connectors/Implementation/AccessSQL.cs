@@ -314,7 +314,7 @@ namespace DataExtractionTool.Helpers.Connectors.Implementation
 
         private void addDataToBuilder(IDataReader reader, StringBuilder builder)
         {
-            builder.Append("UNION SELECT");
+            builder.Append("UNION ALL SELECT");
 
             for (var i = 0; i < reader.FieldCount; i++)
             {

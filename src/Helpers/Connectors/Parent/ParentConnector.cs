@@ -75,7 +75,6 @@ namespace DataExtractionTool.Helpers.Connectors.Parent
                         }
 
                         s = s.Replace("'", "''");
-                        s = s.Replace("\\", "\\\\");
                         s = s.Replace('\0', ' ');
                         builder.Append("'" + s + "'" + " AS '" + dataType.Name + "'");
                         index++;
@@ -168,7 +167,7 @@ namespace DataExtractionTool.Helpers.Connectors.Parent
 
         protected void AddDataToBuilder(IDataReader reader, StringBuilder builder)
         {
-            builder.Append("UNION SELECT");
+            builder.Append("UNION ALL SELECT");
 
             for (var i = 0; i < reader.FieldCount; i++)
             {
@@ -180,7 +179,6 @@ namespace DataExtractionTool.Helpers.Connectors.Parent
                 var s = reader[i].ToString();
                 s = s.Replace("'", "''");
 
-                s = s.Replace("\\", "\\\\");
                 s = s.Replace('\0', ' ');
 
                 if (ColumnData[i].DataTypeCol == typeof(DateTime))
