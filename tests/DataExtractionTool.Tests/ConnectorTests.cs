@@ -94,6 +94,18 @@ namespace DataExtractionTool.Tests
             Assert.Equal(People, Uploaded(task, 1));
         }
 
+        [Fact]
+        public void ExtractionFinishesOnceItsRowsAreWritten()
+        {
+            // Listeners of the finish event find every row in the batch file.
+            var task = Task(Connection("AccessConnectionString", "FilePath", SourceDatabase()), "SELECT Id, Name FROM People");
+            var file = Path.Combine(LocalStorageController.GetInstance().GetApplicationSettings().PathSQLiteFiles, task.Name + "1.sqlite");
+            string[] atFinish = null;
+            task.Connector.finishExtracting += (s, e) => atFinish = Rows(file);
+            TaskController.GetInstance().RunScheduledTask(task);
+            Assert.Equal(People, atFinish);
+        }
+
         private string[] Extract(ParentConnectionString connection, string query)
         {
             var task = Task(connection, query);
@@ -117,6 +129,14 @@ namespace DataExtractionTool.Tests
         {
             var file = Path.Combine(S.TransferData, "extractions", S.Endpoint.UniqueKey, task.Name, "People", batch + ".sqlite");
             Assert.True(File.Exists(file), "extraction uploaded; task log: " + string.Join(" | ", task.GetLogsForBatch().ConvertAll(l => l.Status + " " + l.Message)));
+            return Rows(file);
+        }
+
+        /// <summary>
+        /// The rows, as "Id Name", of an extraction's SQLite file.
+        /// </summary>
+        private static string[] Rows(string file)
+        {
             var rows = new List<string>();
             using (var sqlite = new SQLiteConnection("Data Source=" + file + ";Pooling=False;"))
             {

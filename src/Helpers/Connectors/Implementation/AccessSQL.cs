@@ -196,9 +196,9 @@ namespace DataExtractionTool.Helpers.Connectors.Implementation
                     addLogMessage(line);
                 }
 
-                updateFinish(runTime);
-
                 addOpenQuerys();
+
+                updateFinish(runTime);
                 addLogMessage("Done with data fetch in" + typeof(AccessSQL).Name);
             }
             catch (Exception e)

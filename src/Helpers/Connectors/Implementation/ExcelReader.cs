@@ -188,9 +188,9 @@ namespace DataExtractionTool.Helpers.Connectors.Implementation
                     addLogMessage(line);
                 }
 
-                updateFinish(runTime);
-
                 AddOpenQuerys();
+
+                updateFinish(runTime);
 
                 addLogMessage("Done with data fetch in" + typeof(ExcelReader).Name);
             }

@@ -220,10 +220,10 @@ namespace DataExtractionTool.Helpers.Connectors.Implementation
                     addLogMessage(log);
 
 
-                // Buffered statements are flushed by AddOpenQuerys only after listeners have been
-                // told the run time.
-                updateFinish(runTime);
+                // Buffered statements are flushed by AddOpenQuerys before listeners are told the
+                // run time.
                 AddOpenQuerys();
+                updateFinish(runTime);
                 addLogMessage("Done with data fetch in" + System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.Name);
             }
             catch (Exception ex)

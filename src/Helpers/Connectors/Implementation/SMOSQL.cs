@@ -210,8 +210,8 @@ namespace DataExtractionTool.Helpers.Connectors.Implementation
                 foreach (string log in datahandler.GetAffectedNumberRowLog())
                     addLogMessage(log);
 
-                updateFinish(runTime);
                 AddOpenQuerys();
+                updateFinish(runTime);
                 addLogMessage("Done with data fetch in" + typeof(ConnectionSql).Name);
             }
             catch (Exception ex)
