@@ -150,6 +150,7 @@ namespace DataExtractionTool.Helpers.Connectors.Implementation
         /// </summary>
         protected override void GetInsertQueries(string query, string DateWhereClause)
         {
+            SqlDataReader dr = null;
             try
             {
                 addLogMessage("Starting with data fetch in" + typeof(ConnectionSql).Name, null);
@@ -163,7 +164,6 @@ namespace DataExtractionTool.Helpers.Connectors.Implementation
                 numberOfMixedQueries = 0;
                 DateTime runTime = datahandler.Prepare(taskName, setName);
                 query = datahandler.ModifyQuery(query, DateWhereClause);
-                SqlDataReader dr;
 
                 // The query is run through the SMO ServerConnection, which returns a
                 // SqlDataReader.
@@ -218,6 +218,10 @@ namespace DataExtractionTool.Helpers.Connectors.Implementation
             {
                 addLogMessage("data fetch in" + typeof(ConnectionSql).Name, ex);
                 throw;
+            }
+            finally
+            {
+                dr?.Close();
             }
         }
 
@@ -281,7 +285,7 @@ namespace DataExtractionTool.Helpers.Connectors.Implementation
         { }
 
         /// <summary>
-        /// Reads only the first row to get field types; the reader is left open afterwards.
+        /// Reads only the first row to get field types; the reader is closed afterwards.
         /// </summary>
         public List<DataType> getDataForTypeValidation(string query)
         {
@@ -293,6 +297,7 @@ namespace DataExtractionTool.Helpers.Connectors.Implementation
             GetColumnData(reader.GetSchemaTable());
             reader.Read();
             getColumnDataTypes(reader);
+            reader.Close();
             return ColumnData;
         }
 
