@@ -204,6 +204,7 @@ namespace DataExtractionTool.Helpers.Connectors.Implementation
             catch (Exception e)
             {
                 addLogMessage("data fetch in" + typeof(AccessSQL).Name, e);
+                conn.Close();
                 throw;
             }
         }
@@ -378,11 +379,17 @@ namespace DataExtractionTool.Helpers.Connectors.Implementation
                 Connection = conn
             };
 
-            reader = command.ExecuteReader();
-            GetColumnData(reader.GetSchemaTable());
-            reader.Read();
-            getColumnDataTypes(reader);
-            conn.Close();
+            try
+            {
+                reader = command.ExecuteReader();
+                GetColumnData(reader.GetSchemaTable());
+                reader.Read();
+                getColumnDataTypes(reader);
+            }
+            finally
+            {
+                conn.Close();
+            }
             return ColumnData;
         }
 
@@ -403,11 +410,17 @@ namespace DataExtractionTool.Helpers.Connectors.Implementation
                 Connection = conn
             };
 
-            reader = command.ExecuteReader();
-            var returnTable = new DataTable();
-            returnTable.Load(reader);
-            results = returnTable;
-            conn.Close();
+            try
+            {
+                reader = command.ExecuteReader();
+                var returnTable = new DataTable();
+                returnTable.Load(reader);
+                results = returnTable;
+            }
+            finally
+            {
+                conn.Close();
+            }
 
             return true;
         }

@@ -197,6 +197,7 @@ namespace DataExtractionTool.Helpers.Connectors.Implementation
             catch (Exception e)
             {
                 addLogMessage("data fetch in" + typeof(ExcelReader).Name, e);
+                conn.Close();
                 throw;
             }
         }
@@ -247,11 +248,17 @@ namespace DataExtractionTool.Helpers.Connectors.Implementation
                 Connection = conn
             };
 
-            reader = command.ExecuteReader();
-            GetColumnData(reader.GetSchemaTable());
-            reader.Read();
-            getColumnDataTypes(reader);
-            conn.Close();
+            try
+            {
+                reader = command.ExecuteReader();
+                GetColumnData(reader.GetSchemaTable());
+                reader.Read();
+                getColumnDataTypes(reader);
+            }
+            finally
+            {
+                conn.Close();
+            }
             return ColumnData;
         }
 
@@ -272,11 +279,17 @@ namespace DataExtractionTool.Helpers.Connectors.Implementation
                 Connection = conn
             };
 
-            reader = command.ExecuteReader();
-            var returnTable = new DataTable();
-            returnTable.Load(reader);
-            results = returnTable;
-            conn.Close();
+            try
+            {
+                reader = command.ExecuteReader();
+                var returnTable = new DataTable();
+                returnTable.Load(reader);
+                results = returnTable;
+            }
+            finally
+            {
+                conn.Close();
+            }
             reader = null;
             return true;
         }

@@ -211,8 +211,8 @@ namespace DataExtractionTool.Helpers.Connectors.Implementation
                             continue;
                     }
                 }
-                // The connection is closed before Finish and the finish event; an exception before
-                // this line leaves it open.
+                // The connection is closed before Finish and the finish event; after an exception
+                // the catch closes it.
                 conn.Close();
                 datahandler.Finish();
 
@@ -229,6 +229,7 @@ namespace DataExtractionTool.Helpers.Connectors.Implementation
             catch (Exception ex)
             {
                 addLogMessage("data fetch in" + System.Reflection.MethodBase.GetCurrentMethod().DeclaringType.Name, ex);
+                conn.Close();
                 throw;
             }
         }
@@ -288,12 +289,18 @@ namespace DataExtractionTool.Helpers.Connectors.Implementation
                 CommandType = CommandType.Text,
                 Connection = conn
             };
-            IDataReader reader = (IDataReader)cmd.ExecuteReader();
+            try
+            {
+                IDataReader reader = (IDataReader)cmd.ExecuteReader();
 
-            GetColumnData(reader.GetSchemaTable());
-            reader.Read();
-            getColumnDataTypes(reader);
-            conn.Close();
+                GetColumnData(reader.GetSchemaTable());
+                reader.Read();
+                getColumnDataTypes(reader);
+            }
+            finally
+            {
+                conn.Close();
+            }
             return ColumnData;
         }
 
@@ -315,14 +322,20 @@ namespace DataExtractionTool.Helpers.Connectors.Implementation
                 CommandType = CommandType.Text,
                 Connection = conn
             };
-            IDataReader reader = (IDataReader)cmd.ExecuteReader();
+            try
+            {
+                IDataReader reader = (IDataReader)cmd.ExecuteReader();
 
-            DataTable table = new DataTable();
-            table.Load(reader);
+                DataTable table = new DataTable();
+                table.Load(reader);
 
-            results = table;
-            conn.Close();
-            reader = null;
+                results = table;
+                reader = null;
+            }
+            finally
+            {
+                conn.Close();
+            }
             return true;
         }
 
