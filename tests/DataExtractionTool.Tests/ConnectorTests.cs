@@ -21,8 +21,8 @@ namespace DataExtractionTool.Tests
     /// </summary>
     public class ConnectorTests : ProgramTests
     {
-        private static readonly string[] People = { "1 Jansen", "2 O'Brien", "3 de Vries" };
-        private const string PeopleTable = "CREATE TABLE People (Id INTEGER, Name VARCHAR(50)); INSERT INTO People VALUES (1, 'Jansen'), (2, 'O''Brien'), (3, 'de Vries')";
+        private static readonly string[] People = { "1 Jansen", "2 O'Brien", "2 O'Brien", "3 de Vries", @"4 LOCAL\bakker" };
+        private const string PeopleTable = @"CREATE TABLE People (Id INTEGER, Name VARCHAR(50)); INSERT INTO People VALUES (1, 'Jansen'), (2, 'O''Brien'), (2, 'O''Brien'), (3, 'de Vries'), (4, 'LOCAL\bakker')";
 
         public ConnectorTests(StandIns standIns) : base(standIns)
         {
@@ -105,6 +105,18 @@ namespace DataExtractionTool.Tests
             Assert.Equal(People, Uploaded(task, 1));
         }
 
+        [Fact]
+        public void ExtractionFinishesOnceItsRowsAreWritten()
+        {
+            // Listeners of the finish event find every row in the batch file.
+            var task = Task(Connection("AccessConnectionString", "FilePath", SourceDatabase()), "SELECT Id, Name FROM People");
+            var file = Path.Combine(LocalStorageController.GetInstance().GetApplicationSettings().PathSQLiteFiles, task.Name + "1.sqlite");
+            string[] atFinish = null;
+            task.Connector.finishExtracting += (s, e) => atFinish = Rows(file);
+            TaskController.GetInstance().RunScheduledTask(task);
+            Assert.Equal(People, atFinish);
+        }
+
         private string[] Extract(ParentConnectionString connection, string query)
         {
             var task = Task(connection, query);
@@ -128,6 +140,14 @@ namespace DataExtractionTool.Tests
         {
             var file = Path.Combine(S.TransferData, "extractions", S.Endpoint.UniqueKey, task.Name, "People", batch + ".sqlite");
             Assert.True(File.Exists(file), "extraction uploaded; task log: " + string.Join(" | ", task.GetLogsForBatch().ConvertAll(l => l.Status + " " + l.Message)));
+            return Rows(file);
+        }
+
+        /// <summary>
+        /// The rows, as "Id Name", of an extraction's SQLite file.
+        /// </summary>
+        private static string[] Rows(string file)
+        {
             var rows = new List<string>();
             using (var sqlite = new SQLiteConnection("Data Source=" + file + ";Pooling=False;"))
             {

@@ -196,14 +196,15 @@ namespace DataExtractionTool.Helpers.Connectors.Implementation
                     addLogMessage(line);
                 }
 
-                updateFinish(runTime);
-
                 addOpenQuerys();
+
+                updateFinish(runTime);
                 addLogMessage("Done with data fetch in" + typeof(AccessSQL).Name);
             }
             catch (Exception e)
             {
                 addLogMessage("data fetch in" + typeof(AccessSQL).Name, e);
+                conn.Close();
                 throw;
             }
         }
@@ -314,7 +315,7 @@ namespace DataExtractionTool.Helpers.Connectors.Implementation
 
         private void addDataToBuilder(IDataReader reader, StringBuilder builder)
         {
-            builder.Append("UNION SELECT");
+            builder.Append("UNION ALL SELECT");
 
             for (var i = 0; i < reader.FieldCount; i++)
             {
@@ -378,11 +379,17 @@ namespace DataExtractionTool.Helpers.Connectors.Implementation
                 Connection = conn
             };
 
-            reader = command.ExecuteReader();
-            GetColumnData(reader.GetSchemaTable());
-            reader.Read();
-            getColumnDataTypes(reader);
-            conn.Close();
+            try
+            {
+                reader = command.ExecuteReader();
+                GetColumnData(reader.GetSchemaTable());
+                reader.Read();
+                getColumnDataTypes(reader);
+            }
+            finally
+            {
+                conn.Close();
+            }
             return ColumnData;
         }
 
@@ -403,11 +410,17 @@ namespace DataExtractionTool.Helpers.Connectors.Implementation
                 Connection = conn
             };
 
-            reader = command.ExecuteReader();
-            var returnTable = new DataTable();
-            returnTable.Load(reader);
-            results = returnTable;
-            conn.Close();
+            try
+            {
+                reader = command.ExecuteReader();
+                var returnTable = new DataTable();
+                returnTable.Load(reader);
+                results = returnTable;
+            }
+            finally
+            {
+                conn.Close();
+            }
 
             return true;
         }
