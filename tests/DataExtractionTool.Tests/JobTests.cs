@@ -110,7 +110,7 @@ namespace DataExtractionTool.Tests
         public void PayrollImportsLinesMovesGoodFilesAndCopiesBadOnesWithTheirErrors()
         {
             var folder = S.Folder("payroll-in");
-            File.WriteAllText(Path.Combine(folder, "good.csv"), Line("2024-03-05", "Salary", 100, "Y") + Line("2024-03-05", "Salary", 100, "N"));
+            File.WriteAllText(Path.Combine(folder, "good.csv"), Line("2024-03-05", "Salary", "123456.78", "Y") + Line("2024-03-05", "Salary", 100, "N"));
             File.WriteAllText(Path.Combine(folder, "bad.csv"), Line("2024-03-06", "Bonus", 50, "Y") + Line("not a date", "Bonus", 50, "N"));
             Sql("Payroll", "SELECT 1");
             var task = Saved(new PayrollTask { Name = "payroll", FolderPath = folder, SearchPattern = "*.csv", Separator = ';', MovePath = S.Folder("payroll-done"), BatchName = "March", DateFormat = "yyyy-MM-dd" },
@@ -124,6 +124,15 @@ namespace DataExtractionTool.Tests
             var errors = Directory.GetFiles(S.Folder("payroll-error"), "*bad.csv*");
             Assert.Equal(2, errors.Length);
             Assert.Contains("Line: 2,", File.ReadAllText(errors.Single(e => e.EndsWith(".log"))));
+            Assert.Equal(123456.78, Convert.ToDouble(Sql("Payroll", "SELECT MAX(Debit) FROM " + PayrollTaskController.JournalBatchLinesTable)));
+
+            // A file stands where the move folder should be: the move fails, so the run has failed.
+            var stuck = S.Folder("payroll-stuck");
+            File.WriteAllText(Path.Combine(stuck, "good.csv"), Line("2024-03-07", "Salary", 10, "Y"));
+            var stuckTask = Saved(new PayrollTask { Name = "payroll stuck", FolderPath = stuck, SearchPattern = "*.csv", Separator = ';', MovePath = Path.Combine(stuck, "good.csv"), BatchName = "April", DateFormat = "yyyy-MM-dd" },
+                SqlConnection("Payroll"));
+            RunProgram("payroll", stuckTask.ID.ToString());
+            Assert.Contains("\"HadErrorLastRun\":true", File.ReadAllText(S.ServerPath("logs", "Payroll-" + stuckTask.ID + ".jsonl")));
         }
 
         [Theory]
@@ -291,7 +300,7 @@ namespace DataExtractionTool.Tests
             return new MailTemplate { MailTo = "ops@example.test", Subject = subject, Body = "%%BackupTask.ResultText%%" };
         }
 
-        private static string Line(string date, string description, int amount, string debit)
+        private static string Line(string date, string description, object amount, string debit)
         {
             return string.Join(";", date, description, "REF", amount, "", "", "", "", "", "4000", debit) + Environment.NewLine;
         }

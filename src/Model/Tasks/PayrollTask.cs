@@ -194,9 +194,9 @@ namespace DataExtractionTool.Model.Tasks
                 var txDate = DateTime.ParseExact(line[0], dateFormat, CultureInfo.CurrentCulture);
                 var desc = line[1];
                 var reference = line[2];
-                // float.Parse also uses the current culture, so the decimal separator must match
-                // the machine, and amounts beyond about seven significant digits lose precision.
-                var amount = float.Parse(line[3]);
+                // double.Parse also uses the current culture, so the decimal separator must match
+                // the machine.
+                var amount = double.Parse(line[3]);
                 //skipping other parameters
                 var account = line[9];
                 var debitC = line[10];
@@ -271,7 +271,7 @@ namespace DataExtractionTool.Model.Tasks
             }
             catch (Exception e)
             {
-                AddMessageLog(this, new LogEventArgs("Error during moving file!", e, false));
+                AddMessageLog(this, new LogEventArgs("Error during moving file!", e));
                 return;
             }
             AddMessageLog(this, "Moving file completed!");
