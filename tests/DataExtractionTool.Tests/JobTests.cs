@@ -173,9 +173,9 @@ namespace DataExtractionTool.Tests
         {
             Sql("Polled", "CREATE TABLE Customers (Name nvarchar(50)); INSERT INTO Customers VALUES ('Jansen')");
             var connection = SqlConnection("Polled");
+            var connector = new ClientConnectorWrapper { ConnectorID = connection.ID, ConnectorType = nameof(SqlServerConnectionStrings) };
             new PollController().SavePollSettings(new PollSettings { AllowPolling = true, Endpoint = S.Endpoint });
-            Queue("queries", new QueryTaskWrapper { ID = 41, Query = "SELECT Name FROM Customers", CreationDate = DateTime.Now,
-                ClientConnector = new ClientConnectorWrapper { ConnectorID = connection.ID, ConnectorType = nameof(SqlServerConnectionStrings) } });
+            Queue("queries", new QueryTaskWrapper { ID = 41, Query = "SELECT Name FROM Customers", CreationDate = DateTime.Now, ClientConnector = connector });
 
             var target = S.Folder("update-target");
             File.WriteAllText(Path.Combine(target, "app.config"), "old");
@@ -184,6 +184,12 @@ namespace DataExtractionTool.Tests
             Compression.GetInstance().CompressFile(source, "update.zip", Path.Combine(S.TransferData, "downloads"), true);
             Queue("updates", new UpdateFilesTaskWrapper { UniqueId = Guid.NewGuid(), TaskName = "config", FileLocation = "update.zip", PathDetermination = target,
                 PathDeterminationMethod = PathDeterminationMethod.FixedPath, ShouldUpload = true, UploadLocation = "file-backups", CreationDate = DateTime.Now });
+            // Upload wanted but no upload location: the query runs all the same.
+            Queue("updates", new UpdateFilesTaskWrapper { UniqueId = Guid.NewGuid(), TaskName = "no location", FileLocation = "update.zip", PathDetermination = S.Folder("update-target2"),
+                PathDeterminationMethod = PathDeterminationMethod.FixedPath, ShouldUpload = true, Connector = connector, Query = "INSERT INTO Customers VALUES ('updated')", CreationDate = DateTime.Now });
+            var missing = Guid.NewGuid();
+            Queue("updates", new UpdateFilesTaskWrapper { UniqueId = missing, TaskName = "missing", FileLocation = "update.zip", PathDetermination = Path.Combine(S.Root, "missing"),
+                PathDeterminationMethod = PathDeterminationMethod.FixedPath, CreationDate = DateTime.Now });
 
             Sql("Commanded", "SELECT 1");
             var run = Saved(new BackupTask { Name = "commanded", ZipName = "{2}_{3}.zip", Subfolder = "commanded", BatchNumber = 5 }, SqlConnection("Commanded"));
@@ -205,6 +211,8 @@ namespace DataExtractionTool.Tests
             using (var zip = new ZipFile(Directory.GetFiles(S.ServerPath("uploads", "file-backups")).Single()) { Password = Compression.ZipPassword })
             using (var reader = new StreamReader(zip.GetInputStream(zip.GetEntry("app.config"))))
                 Assert.Equal("old", reader.ReadToEnd());
+            Assert.Equal("updated", Sql("Polled", "SELECT Name FROM Customers WHERE Name = 'updated'"));
+            Assert.Contains(File.ReadAllLines(S.ServerPath("logs", "UpdateFiles-0.jsonl")), l => l.Contains(missing.ToString()) && l.Contains("\"HadErrorLastRun\":true"));
             Assert.True(File.Exists(S.ServerPath("uploads", "commanded", "commanded_6.zip")), "run");
             Assert.True(File.Exists(S.ServerPath("uploads", "commanded", "commanded_1.zip")), "reset and run");
             Assert.False(Load<BackupTask>(disable.ID).Enabled);

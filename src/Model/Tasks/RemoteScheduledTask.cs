@@ -121,12 +121,8 @@ namespace DataExtractionTool.Model.Tasks
             // run's logs. The 0 argument and UpdateFiles type are fixed for every subclass.
             wC.CreateTaskLog(Endpoint, Retries, 0, DatabaseName, HadErrorLastRun, TaskTypes.UpdateFiles, DateTime.Now, GetServerLogs(), UniqueID);
             SendMail();
-            // Logs are kept after a successful run and cleared only after a failed one, so a
-            // successful run's records carry into the next report.
-            if (HadErrorLastRun)
-            {
-                Logs = new List<LogRecord>();
-            }
+            // Logs are cleared after every run, so the next report holds only its own records.
+            Logs = new List<LogRecord>();
             LastRunDateTime = DateTime.Now;
         }
 

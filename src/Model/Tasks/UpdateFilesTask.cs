@@ -161,9 +161,9 @@ namespace DataExtractionTool.Model.Tasks
                 }
                 catch (Exception e)
                 {
-                    // Logged without marking it as an error, yet the run still stops before
-                    // anything is replaced.
-                    AddMessageLog(new LogEventArgs("Error during determining old path!", e, false));
+                    // Logged as an error, so the run that stops here before replacing anything
+                    // is retried.
+                    AddMessageLog(new LogEventArgs("Error during determining old path!", e));
                     return;
                 }
                 AddMessageLog(String.Format("Determination Method: {0}, Old path is: {1}",
@@ -230,14 +230,10 @@ namespace DataExtractionTool.Model.Tasks
             DidReplace = true;
             // BackupPath is only assigned inside the replace block. On a later retry it relies on
             // the value saved from the earlier run.
-            if (ShouldUpload && !DidUpload && File.Exists(Path.Combine(BackupPath, GetZipName())))
+            if (ShouldUpload && !DidUpload && !String.IsNullOrWhiteSpace(UploadLocation) && File.Exists(Path.Combine(BackupPath, GetZipName())))
             {
                 try
                 {
-                    // With no upload location the method returns here, before DidUpload is set and
-                    // before the query runs.
-                    if(String.IsNullOrWhiteSpace(UploadLocation))
-                        return;
                     var filePath = Path.Combine(BackupPath, GetZipName());
                     AddMessageLog("Starting upload of backup file: " + filePath);
                     var wscontroller = new WebserviceController();
@@ -252,8 +248,8 @@ namespace DataExtractionTool.Model.Tasks
                 }
             }
 
-            // Also set when no upload was wanted or no backup zip exists, so the upload is never
-            // tried on later retries.
+            // Also set when no upload was wanted, no upload location is given or no backup zip
+            // exists, so the upload is never tried on later retries.
             DidUpload = true;
             if (!String.IsNullOrWhiteSpace(Query) && Connector != null)
             {
