@@ -187,9 +187,12 @@ namespace DataExtractionTool.Tests
             // Upload wanted but no upload location: the query runs all the same.
             Queue("updates", new UpdateFilesTaskWrapper { UniqueId = Guid.NewGuid(), TaskName = "no location", FileLocation = "update.zip", PathDetermination = S.Folder("update-target2"),
                 PathDeterminationMethod = PathDeterminationMethod.FixedPath, ShouldUpload = true, Connector = connector, Query = "INSERT INTO Customers VALUES ('updated')", CreationDate = DateTime.Now });
-            var missing = Guid.NewGuid();
-            Queue("updates", new UpdateFilesTaskWrapper { UniqueId = missing, TaskName = "missing", FileLocation = "update.zip", PathDetermination = Path.Combine(S.Root, "missing"),
+            // A folder that is missing, a query that fails: the run has failed.
+            var failed = new[] { Guid.NewGuid(), Guid.NewGuid() };
+            Queue("updates", new UpdateFilesTaskWrapper { UniqueId = failed[0], TaskName = "missing", FileLocation = "update.zip", PathDetermination = Path.Combine(S.Root, "missing"),
                 PathDeterminationMethod = PathDeterminationMethod.FixedPath, CreationDate = DateTime.Now });
+            Queue("updates", new UpdateFilesTaskWrapper { UniqueId = failed[1], TaskName = "bad query", FileLocation = "update.zip", PathDetermination = S.Folder("update-target3"),
+                PathDeterminationMethod = PathDeterminationMethod.FixedPath, Connector = connector, Query = "INSERT INTO Missing VALUES (1)", CreationDate = DateTime.Now });
 
             Sql("Commanded", "SELECT 1");
             var run = Saved(new BackupTask { Name = "commanded", ZipName = "{2}_{3}.zip", Subfolder = "commanded", BatchNumber = 5 }, SqlConnection("Commanded"));
@@ -212,7 +215,8 @@ namespace DataExtractionTool.Tests
             using (var reader = new StreamReader(zip.GetInputStream(zip.GetEntry("app.config"))))
                 Assert.Equal("old", reader.ReadToEnd());
             Assert.Equal("updated", Sql("Polled", "SELECT Name FROM Customers WHERE Name = 'updated'"));
-            Assert.Contains(File.ReadAllLines(S.ServerPath("logs", "UpdateFiles-0.jsonl")), l => l.Contains(missing.ToString()) && l.Contains("\"HadErrorLastRun\":true"));
+            foreach (var id in failed)
+                Assert.Contains(File.ReadAllLines(S.ServerPath("logs", "UpdateFiles-0.jsonl")), l => l.Contains(id.ToString()) && l.Contains("\"HadErrorLastRun\":true"));
             Assert.True(File.Exists(S.ServerPath("uploads", "commanded", "commanded_6.zip")), "run");
             Assert.True(File.Exists(S.ServerPath("uploads", "commanded", "commanded_1.zip")), "reset and run");
             Assert.False(Load<BackupTask>(disable.ID).Enabled);

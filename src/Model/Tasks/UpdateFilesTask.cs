@@ -261,7 +261,7 @@ namespace DataExtractionTool.Model.Tasks
                 }
                 catch (Exception e)
                 {
-                    AddMessageLog(new LogEventArgs("Error executing query!", e, false));
+                    AddMessageLog(new LogEventArgs("Error executing query!", e));
                     return;
                 }
                 AddMessageLog("Executed the following query: " + Environment.NewLine + " " + Query);
