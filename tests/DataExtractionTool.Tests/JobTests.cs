@@ -110,7 +110,7 @@ namespace DataExtractionTool.Tests
         public void PayrollImportsLinesMovesGoodFilesAndCopiesBadOnesWithTheirErrors()
         {
             var folder = S.Folder("payroll-in");
-            File.WriteAllText(Path.Combine(folder, "good.csv"), Line("2024-03-05", "Salary", 100, "Y") + Line("2024-03-05", "Salary", 100, "N"));
+            File.WriteAllText(Path.Combine(folder, "good.csv"), Line("2024-03-05", "Salary", "123456.78", "Y") + Line("2024-03-05", "Salary", 100, "N"));
             File.WriteAllText(Path.Combine(folder, "bad.csv"), Line("2024-03-06", "Bonus", 50, "Y") + Line("not a date", "Bonus", 50, "N"));
             Sql("Payroll", "SELECT 1");
             var task = Saved(new PayrollTask { Name = "payroll", FolderPath = folder, SearchPattern = "*.csv", Separator = ';', MovePath = S.Folder("payroll-done"), BatchName = "March", DateFormat = "yyyy-MM-dd" },
@@ -124,6 +124,15 @@ namespace DataExtractionTool.Tests
             var errors = Directory.GetFiles(S.Folder("payroll-error"), "*bad.csv*");
             Assert.Equal(2, errors.Length);
             Assert.Contains("Line: 2,", File.ReadAllText(errors.Single(e => e.EndsWith(".log"))));
+            Assert.Equal(123456.78, Convert.ToDouble(Sql("Payroll", "SELECT MAX(Debit) FROM " + PayrollTaskController.JournalBatchLinesTable)));
+
+            // A file stands where the move folder should be: the move fails, so the run has failed.
+            var stuck = S.Folder("payroll-stuck");
+            File.WriteAllText(Path.Combine(stuck, "good.csv"), Line("2024-03-07", "Salary", 10, "Y"));
+            var stuckTask = Saved(new PayrollTask { Name = "payroll stuck", FolderPath = stuck, SearchPattern = "*.csv", Separator = ';', MovePath = Path.Combine(stuck, "good.csv"), BatchName = "April", DateFormat = "yyyy-MM-dd" },
+                SqlConnection("Payroll"));
+            RunProgram("payroll", stuckTask.ID.ToString());
+            Assert.Contains("\"HadErrorLastRun\":true", File.ReadAllText(S.ServerPath("logs", "Payroll-" + stuckTask.ID + ".jsonl")));
         }
 
         [Theory]
@@ -164,9 +173,9 @@ namespace DataExtractionTool.Tests
         {
             Sql("Polled", "CREATE TABLE Customers (Name nvarchar(50)); INSERT INTO Customers VALUES ('Jansen')");
             var connection = SqlConnection("Polled");
+            var connector = new ClientConnectorWrapper { ConnectorID = connection.ID, ConnectorType = nameof(SqlServerConnectionStrings) };
             new PollController().SavePollSettings(new PollSettings { AllowPolling = true, Endpoint = S.Endpoint });
-            Queue("queries", new QueryTaskWrapper { ID = 41, Query = "SELECT Name FROM Customers", CreationDate = DateTime.Now,
-                ClientConnector = new ClientConnectorWrapper { ConnectorID = connection.ID, ConnectorType = nameof(SqlServerConnectionStrings) } });
+            Queue("queries", new QueryTaskWrapper { ID = 41, Query = "SELECT Name FROM Customers", CreationDate = DateTime.Now, ClientConnector = connector });
 
             var target = S.Folder("update-target");
             File.WriteAllText(Path.Combine(target, "app.config"), "old");
@@ -175,6 +184,15 @@ namespace DataExtractionTool.Tests
             Compression.GetInstance().CompressFile(source, "update.zip", Path.Combine(S.TransferData, "downloads"), true);
             Queue("updates", new UpdateFilesTaskWrapper { UniqueId = Guid.NewGuid(), TaskName = "config", FileLocation = "update.zip", PathDetermination = target,
                 PathDeterminationMethod = PathDeterminationMethod.FixedPath, ShouldUpload = true, UploadLocation = "file-backups", CreationDate = DateTime.Now });
+            // Upload wanted but no upload location: the query runs all the same.
+            Queue("updates", new UpdateFilesTaskWrapper { UniqueId = Guid.NewGuid(), TaskName = "no location", FileLocation = "update.zip", PathDetermination = S.Folder("update-target2"),
+                PathDeterminationMethod = PathDeterminationMethod.FixedPath, ShouldUpload = true, Connector = connector, Query = "INSERT INTO Customers VALUES ('updated')", CreationDate = DateTime.Now });
+            // A folder that is missing, a query that fails: the run has failed.
+            var failed = new[] { Guid.NewGuid(), Guid.NewGuid() };
+            Queue("updates", new UpdateFilesTaskWrapper { UniqueId = failed[0], TaskName = "missing", FileLocation = "update.zip", PathDetermination = Path.Combine(S.Root, "missing"),
+                PathDeterminationMethod = PathDeterminationMethod.FixedPath, CreationDate = DateTime.Now });
+            Queue("updates", new UpdateFilesTaskWrapper { UniqueId = failed[1], TaskName = "bad query", FileLocation = "update.zip", PathDetermination = S.Folder("update-target3"),
+                PathDeterminationMethod = PathDeterminationMethod.FixedPath, Connector = connector, Query = "INSERT INTO Missing VALUES (1)", CreationDate = DateTime.Now });
 
             Sql("Commanded", "SELECT 1");
             var run = Saved(new BackupTask { Name = "commanded", ZipName = "{2}_{3}.zip", Subfolder = "commanded", BatchNumber = 5 }, SqlConnection("Commanded"));
@@ -198,6 +216,9 @@ namespace DataExtractionTool.Tests
             using (var zip = new ZipFile(Directory.GetFiles(S.ServerPath("uploads", "file-backups")).Single()) { Password = Compression.ZipPassword })
             using (var reader = new StreamReader(zip.GetInputStream(zip.GetEntry("app.config"))))
                 Assert.Equal("old", reader.ReadToEnd());
+            Assert.Equal("updated", Sql("Polled", "SELECT Name FROM Customers WHERE Name = 'updated'"));
+            foreach (var id in failed)
+                Assert.Contains(File.ReadAllLines(S.ServerPath("logs", "UpdateFiles-0.jsonl")), l => l.Contains(id.ToString()) && l.Contains("\"HadErrorLastRun\":true"));
             Assert.True(File.Exists(S.ServerPath("uploads", "commanded", "commanded_6.zip")), "run");
             Assert.True(File.Exists(S.ServerPath("uploads", "commanded", "commanded_1.zip")), "reset and run");
             Assert.False(Load<BackupTask>(disable.ID).Enabled);
@@ -293,7 +314,7 @@ namespace DataExtractionTool.Tests
             return new MailTemplate { MailTo = "ops@example.test", Subject = subject, Body = "%%BackupTask.ResultText%%" };
         }
 
-        private static string Line(string date, string description, int amount, string debit)
+        private static string Line(string date, string description, object amount, string debit)
         {
             return string.Join(";", date, description, "REF", amount, "", "", "", "", "", "4000", debit) + Environment.NewLine;
         }
