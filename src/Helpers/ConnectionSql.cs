@@ -212,9 +212,9 @@ namespace DataExtractionTool.Helpers
                 this.addLogMessage("Update rows: " + this.numberOfUpdateQueries);
                 this.addLogMessage("Mix rows: " + this.numberOfMixedQueries);
 
-                this.updateFinish(runtime);
-
                 this.AddOpenQuerys();
+
+                this.updateFinish(runtime);
 
                 this.addLogMessage("Done with data fetch in" + typeof(ConnectionSql).Name);
             }

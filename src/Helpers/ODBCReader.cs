@@ -182,13 +182,13 @@ namespace DataExtractionTool.Helpers
                 }
 
                 // Finish and the finishExtracting event fire only after every row has been read.
-                // AddOpenQuerys runs last, after the counts are logged.
+                // AddOpenQuerys writes the last rows before the finishExtracting event.
                 datahandler.Finish();
                 addLogMessage("New rows: " + numberOfInsertQueries);
                 addLogMessage("Update rows: " + numberOfUpdateQueries);
                 addLogMessage("Mix rows: " + numberOfMixedQueries);
-                updateFinish(start);
                 AddOpenQuerys();
+                updateFinish(start);
                 addLogMessage("Done with data fetch in" + typeof(OdbcConnectionString).Name);
             }
             catch (Exception e)

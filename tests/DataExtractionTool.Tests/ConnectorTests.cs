@@ -109,12 +109,17 @@ namespace DataExtractionTool.Tests
         public void ExtractionFinishesOnceItsRowsAreWritten()
         {
             // Listeners of the finish event find every row in the batch file.
-            var task = Task(Connection("AccessConnectionString", "FilePath", SourceDatabase()), "SELECT Id, Name FROM People");
-            var file = Path.Combine(LocalStorageController.GetInstance().GetApplicationSettings().PathSQLiteFiles, task.Name + "1.sqlite");
-            string[] atFinish = null;
-            task.Connector.finishExtracting += (s, e) => atFinish = Rows(file);
-            TaskController.GetInstance().RunScheduledTask(task);
-            Assert.Equal(People, atFinish);
+            var odbc = new OdbcConnectionString { ConnectionString = "Driver={SQLite3};Database=" + SourceDatabase() };
+            odbc.Save();
+            foreach (var connection in new[] { Connection("AccessConnectionString", "FilePath", SourceDatabase()), odbc })
+            {
+                var task = Task(connection, "SELECT Id, Name FROM People");
+                var file = Path.Combine(LocalStorageController.GetInstance().GetApplicationSettings().PathSQLiteFiles, task.Name + "1.sqlite");
+                string[] atFinish = null;
+                task.Connector.finishExtracting += (s, e) => atFinish = Rows(file);
+                TaskController.GetInstance().RunScheduledTask(task);
+                Assert.Equal(People, atFinish);
+            }
         }
 
         private string[] Extract(ParentConnectionString connection, string query)
