@@ -98,7 +98,8 @@ namespace DataExtractionTool.View
             DateFormatTextEdit.Text = String.IsNullOrWhiteSpace(payrollTask.DateFormat) ? "dd MM yyyy" : payrollTask.DateFormat;
 
             SetStatusImage(payrollTask.IsRunning);
-            
+            // The window stops following the task once it is closed; the task may live on.
+            FormClosed += (sender, e) => payrollTask.TaskStatusChanged -= BackupTask_StatusChanged;
         }
 
         #endregion
@@ -378,9 +379,9 @@ namespace DataExtractionTool.View
 
             if (CheckValues())
             {
-                // The handler is added on every execute click and never removed here. Executing
-                // twice from the same window subscribes it twice, so the status is set once per
-                // subscription.
+                // The handler is removed before it is added, so executing twice from the same
+                // window subscribes it once.
+                payrollTask.TaskStatusChanged -= BackupTask_StatusChanged;
                 payrollTask.TaskStatusChanged += BackupTask_StatusChanged;
                 var result = TaskController.GetInstance().Execute(payrollTask, true);
                 if (result != null)
@@ -414,9 +415,9 @@ namespace DataExtractionTool.View
         /// <param name="e">The <see cref="EventArgs" /> instance containing the event data.</param>
         private void ConnectorValueChange(object sender, EventArgs e)
         {
-            // EditValue.ToString() throws if the lookup has been cleared to null. If no attribute
-            // name matches, UpdateLookUp receives null.
-            string name = SourceLookupEdit.EditValue.ToString();
+            // A cleared lookup gives a null name. If no attribute name matches, UpdateLookUp
+            // receives null.
+            string name = SourceLookupEdit.EditValue?.ToString();
             ConStringAttribute att = listConStringAttribute.FirstOrDefault(x => x.Name.Equals(name));
             connectionEditor.UpdateLookUp(att);
             // Changing the source type immediately rebuilds payrollTask's connector from the

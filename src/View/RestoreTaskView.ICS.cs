@@ -396,9 +396,8 @@ namespace DataExtractionTool.View
         /// </summary>
         private void ConnectorValueChange(object sender, EventArgs e)
         {
-            // EditValue must not be null here; an empty lookup would throw when ToString is
-            // called.
-            var connectorName = SourceLookupEdit.EditValue.ToString();
+            // A cleared lookup gives a null name, which matches no attribute.
+            var connectorName = SourceLookupEdit.EditValue?.ToString();
             var conStringAttribute = listConStringAttribute.FirstOrDefault(x => x.Name.Equals(connectorName));
 
             // A name missing from the SQL list makes conStringAttribute null, and UpdateLookUp

@@ -71,6 +71,38 @@ namespace DataExtractionTool.Tests
         }
 
         [Fact]
+        public void PayrollAndRestoreEditorsTakeAClearedSourceTypeAndLetGoOfTheTaskWhenClosed()
+        {
+            using (var view = new RestoreTaskView())
+            {
+                Field<LookUpEdit>(view, "SourceLookupEdit").EditValue = null;
+            }
+
+            Sql("Payroll", "SELECT 1");
+            var task = Saved(new PayrollTask { Name = "payroll view", FolderPath = S.Folder("payroll-view"), SearchPattern = "*.csv", Separator = ';', MovePath = S.Folder("payroll-view-done"), BatchName = "View", DateFormat = "yyyy-MM-dd" },
+                SqlConnection("Payroll"));
+            int Handlers(Form view) => Field<EventHandler<EventArgs>>(task, "TaskStatusChanged")?.GetInvocationList().Count(x => x.Target == view) ?? 0;
+            using (var view = new PayrollTaskView(task))
+            {
+                Field<LookUpEdit>(view, "SourceLookupEdit").EditValue = null;
+                System.Collections.Generic.List<string> said = null;
+                var whileOpen = 0;
+                view.Shown += (s, e) =>
+                {
+                    said = AnswerDialogs(() => { Click(view, "ExecuteButton_Click"); Click(view, "ExecuteButton_Click"); });
+                    whileOpen = Handlers(view);
+                    Click(view, "CancelButton_Click");
+                };
+                view.ShowDialog();
+
+                Assert.Empty(said);
+                Assert.Equal(1, whileOpen);
+                Assert.Equal(0, Handlers(view));
+            }
+            System.Threading.SpinWait.SpinUntil(() => !task.IsRunning, 30000);
+        }
+
+        [Fact]
         public void MailTemplateDesignerNamesWhatIsWrongInTheTemplate()
         {
             var template = new MailTemplate { MailTo = "ops@example.test; not an address", Subject = " ", Body = "%%BackupTask.FormattedZipName%% %%BackupTask.Name%% %%BackupTask.Nope%% %%Invoice.Total%%" };
