@@ -33,8 +33,9 @@ namespace DataExtractionTool.View
         /// </summary>
         private void InitializeComponent()
         {
+            this.components = new global::System.ComponentModel.Container();
             global::System.ComponentModel.ComponentResourceManager resources = new global::System.ComponentModel.ComponentResourceManager(typeof(RestoreTaskView));
-            this.BarManagerRestore = new DevExpress.XtraBars.BarManager();
+            this.BarManagerRestore = new DevExpress.XtraBars.BarManager(this.components);
             this.TopBar = new DevExpress.XtraBars.Bar();
             this.TaskActionsBarSubItem = new DevExpress.XtraBars.BarSubItem();
             this.ExecuteBarButton = new DevExpress.XtraBars.BarButtonItem();
@@ -47,7 +48,7 @@ namespace DataExtractionTool.View
             this.barDockControlLeft = new DevExpress.XtraBars.BarDockControl();
             this.barDockControlRight = new DevExpress.XtraBars.BarDockControl();
             this.HelpBarButton = new DevExpress.XtraBars.BarButtonItem();
-            this.HelpMenu = new DevExpress.XtraBars.Ribbon.RadialMenu();
+            this.HelpMenu = new DevExpress.XtraBars.Ribbon.RadialMenu(this.components);
             this.SettingsTab = new DevExpress.XtraTab.XtraTabPage();
             this.LayoutControlSettings = new DevExpress.XtraLayout.LayoutControl();
             this.DownloadFtpCheckEdit = new DevExpress.XtraEditors.CheckEdit();

@@ -93,6 +93,8 @@ namespace DataExtractionTool.View
 
 
             SetStatusImage(restoreTask.IsRunning);
+            // The window stops following the task once it is closed; the task may live on.
+            FormClosed += (sender, e) => restoreTask.TaskStatusChanged -= RestoreTask_StatusChanged;
         }
 
         /// <summary>
@@ -315,15 +317,13 @@ namespace DataExtractionTool.View
         /// </summary>
         private void SetStatusImage(bool running)
         {
-            // Both branches show the same text; only the icon tells a running task from one that
-            // is not running.
             if (running)
             {
                 SetStatus("Started!", Resources.loader);
             }
             else
             {
-                SetStatus("Started!", Resources.Done);
+                SetStatus("Finished!", Resources.Done);
             }
         }
         #endregion
@@ -367,8 +367,9 @@ namespace DataExtractionTool.View
 
             if (CheckValues())
             {
-                // A new handler is attached on every run, so running the task several times from
-                // this window stacks handlers on the same task.
+                // The handler is removed before it is added, so running the task several times
+                // from this window subscribes it once.
+                restoreTask.TaskStatusChanged -= RestoreTask_StatusChanged;
                 restoreTask.TaskStatusChanged += RestoreTask_StatusChanged;
 
                 var ctrl = TaskController.GetInstance().Execute(restoreTask);
