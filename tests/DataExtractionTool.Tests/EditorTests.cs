@@ -143,6 +143,42 @@ namespace DataExtractionTool.Tests
             }
         }
 
+        [Fact]
+        public void BackupTaskAndFtpEditorsKeepTheStoredFtpSettings()
+        {
+            var ftp = new FTPSettings { Name = "edit ftp", Address = "127.0.0.1", Port = StandIns.FtpPort, Username = "ftp", Password = "ftp", Location = "/backups", Filename = "Sales.zip", PassiveMode = false, Timeout = 5000 };
+            ftp.Save();
+            var task = Saved(new BackupTask { Name = "edited ftp backup", ZipName = "{1}_{3}.zip", UploadUsingFTP = true, FTPSettings = ftp, MailTemplate = new MailTemplate { MailTo = "ops@example.test", Subject = "Backup" } },
+                SqlConnection("Sales"));
+            using (var view = new BackupTaskView(task))
+            {
+                Assert.Contains("successfully saved", Assert.Single(AnswerDialogs(() => Click(view, "SaveButton_Click"))));
+            }
+            var stored = new BackupTask();
+            stored.Load(task.ID);
+            Assert.True(stored.UploadUsingFTP);
+
+            // The backup view's FTP editor, saved untouched, keeps the mode, time-out and location.
+            using (var editor = new View.UserControls.FTP.FTPSettingsUC(stored.FTPSettings, DataExtractionWebservice.TaskTypes.Backup))
+            {
+                Assert.Empty(AnswerDialogs(() => Click(editor, "SaveButton_Click")));
+            }
+            ftp.Load(ftp.ID);
+            Assert.Equal(new object[] { false, 5000L, "/backups" }, new object[] { ftp.PassiveMode, ftp.Timeout, ftp.Location });
+        }
+
+        [Fact]
+        public void ConnectionGridKeepsItsRowsWhenTheTypeIsCleared()
+        {
+            var connection = SqlConnection("Grid");
+            using (var grid = new View.UserControls.UCGrids.ConnectionGrid())
+            {
+                Field<LookUpEdit>(grid, "ConnectionTypeLookUp").EditValue = "SQL Server Connection";
+                Field<LookUpEdit>(grid, "ConnectionTypeLookUp").EditValue = null;
+                Assert.Contains(((System.Collections.IEnumerable)Field<DevExpress.XtraGrid.GridControl>(grid, "sqlConGrid").DataSource).Cast<BaseModel>(), x => x.ID == connection.ID);
+            }
+        }
+
         private static ExtractionTask Stored(string name)
         {
             return TaskController.GetInstance().GetAll<ExtractionTask>().Single(x => x.Name == name);

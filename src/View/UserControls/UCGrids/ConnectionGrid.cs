@@ -47,9 +47,13 @@ namespace DataExtractionTool.View.UserControls.UCGrids
 
         private void ConTypeChangeLookUpChanged(object sender, EventArgs e)
         {
-            var att = listAttributes.FirstOrDefault((x => x.Name.Equals(ConnectionTypeLookUp.EditValue.ToString())));
+            var att = listAttributes.FirstOrDefault((x => x.Name.Equals(ConnectionTypeLookUp.Text)));
 
-            rebindGridForType(att);
+            // A cleared lookup matches no type, so the grid keeps its rows, as BindGrid does.
+            if (att != null)
+            {
+                rebindGridForType(att);
+            }
 
         }
 
@@ -71,6 +75,7 @@ namespace DataExtractionTool.View.UserControls.UCGrids
             ConnectionView conForm = new ConnectionView(ownerUcControl);
 
             conForm.ShowDialog();
+            conForm.Dispose();
 
             // Rebinding after the dialog closes shows the edits. A sync is requested however the
             // dialog was closed.
@@ -174,6 +179,7 @@ namespace DataExtractionTool.View.UserControls.UCGrids
             ConnectionView conForm = new ConnectionView(ownerUcControl);
 
             conForm.ShowDialog();
+            conForm.Dispose();
             MainView.getInstance().AskToSync();
         }
 
