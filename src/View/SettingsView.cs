@@ -143,8 +143,11 @@ namespace DataExtractionTool.View
             this.FileBackupPathButtonEdit.Text = settings.FileBackupPath;
             
             // CheckedChanged fires only when the value changes, so when UseProxy is false the
-            // handler never runs and the address item must be disabled here.
+            // handler never runs and the address and auth items must be disabled here, and the
+            // credential items, which a stored ProxyAuth enabled, too.
             this.layoutControlItemProxyAddress.Enabled = settings.UseProxy;
+            this.layoutControlItemProxyAuth.Enabled = settings.UseProxy;
+            this.layoutControlItemProxyUsername.Enabled = this.layoutControlItemProxyPassword.Enabled = settings.UseProxy && settings.ProxyAuth;
         }
 
         /// <summary>
@@ -174,6 +177,8 @@ namespace DataExtractionTool.View
                 if (sendingButtonEdit != null)
                     sendingButtonEdit.Text = folderBrowserDialog.SelectedPath + Path.DirectorySeparatorChar;
             }
+
+            folderBrowserDialog.Dispose();
         }
 
         private void ExecuteAfterEachOtherCheckEdit_CheckedChanged(object sender, EventArgs e)
