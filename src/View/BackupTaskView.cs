@@ -127,6 +127,7 @@ namespace DataExtractionTool.View
             FillLookups();
             AddLogUC();
             BindBarButtons();
+            FormClosed += (sender, e) => backupTask.TaskStatusChanged -= BackupTask_StatusChanged;
             UploadUsingFtpCheckEdit.Checked = backupTask.UploadUsingFTP;
             // DisableControls reads the task's stored state, not the checkboxes, because the
             // controls are filled only after it runs.
@@ -380,7 +381,9 @@ namespace DataExtractionTool.View
 
             if (CheckValues())
             {
-                // The task's status events drive the Status tab while the run is in progress.
+                // The task's status events drive the Status tab while the run is in progress. The
+                // handler is added once, and removed when the window closes.
+                backupTask.TaskStatusChanged -= BackupTask_StatusChanged;
                 backupTask.TaskStatusChanged += BackupTask_StatusChanged;
 
                 // The status image is refreshed only when Execute returns a result. OnDoneEdit is
