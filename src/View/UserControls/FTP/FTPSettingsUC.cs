@@ -231,8 +231,13 @@ namespace DataExtractionTool.View.UserControls.FTP
 
         private void CancelButton_Click(object sender, EventArgs e)
         {
-            // Fields copied by an earlier successful test stay in FTPSettings. Cancelling does not
-            // restore them.
+            // Fields copied by an earlier successful test into the edited, stored settings are
+            // read back from the store, so the caller's object keeps its saved values.
+            if (typeOpening == TypeConnectionOpening.Edit)
+            {
+                FTPSettings.Load(FTPSettings.ID);
+            }
+
             Close?.Invoke(this, new EventArgs());
         }
 
