@@ -150,13 +150,17 @@ namespace DataExtractionTool.Tests
             ftp.Save();
             var task = Saved(new BackupTask { Name = "edited ftp backup", ZipName = "{1}_{3}.zip", UploadUsingFTP = true, FTPSettings = ftp, MailTemplate = new MailTemplate { MailTo = "ops@example.test", Subject = "Backup" } },
                 SqlConnection("Sales"));
+            var connectionId = task.Connector.getConnectionString().ID;
             using (var view = new BackupTaskView(task))
             {
+                // A cleared source type keeps the task's connection.
+                Field<LookUpEdit>(view, "SourceLookupEdit").EditValue = null;
                 Assert.Contains("successfully saved", Assert.Single(AnswerDialogs(() => Click(view, "SaveButton_Click"))));
             }
             var stored = new BackupTask();
             stored.Load(task.ID);
             Assert.True(stored.UploadUsingFTP);
+            Assert.Equal(connectionId, stored.Connector.getConnectionString().ID);
 
             // The backup view's FTP editor, saved untouched, keeps the mode, time-out and location.
             using (var editor = new View.UserControls.FTP.FTPSettingsUC(stored.FTPSettings, DataExtractionWebservice.TaskTypes.Backup))
