@@ -417,7 +417,7 @@ namespace DataExtractionTool.View
         private void ConnectorValueChange(object sender, EventArgs e)
         {
 
-            string realName = SourceLookupEdit.Text;
+            string realName = SourceLookupEdit.EditValue?.ToString();
 
             ConStringAttribute selectedCon = listConStringAttribute.FirstOrDefault(x => x.Name.Equals(realName));
             connectionEditor.UpdateLookUp(selectedCon);
