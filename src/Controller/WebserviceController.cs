@@ -380,7 +380,7 @@ namespace DataExtractionTool.Controller
         {
             try
             {
-                var ws = (ITransferService)GetNewWS(task.Endpoint);
+                var ws = GetNewWS(task.Endpoint);
 
                 // The stream must stay open until ws.UploadFile returns, because the request reads
                 // directly from it.
@@ -410,7 +410,7 @@ namespace DataExtractionTool.Controller
         /// </summary>
         public long DownloadFile(string saveLocation, Endpoint endpoint, DownloadRequest downloadRequest)
         {
-            var ws = (ITransferService)GetNewWS(endpoint);
+            var ws = GetNewWS(endpoint);
 
             Directory.CreateDirectory(saveLocation);
 
@@ -533,7 +533,7 @@ namespace DataExtractionTool.Controller
                     // encryption.
                     client.Password = PW.ToBase64();
                     client.Version = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
-                    guid = ((ITransferService)GetNewWS(endpoint)).RegisterDataExtrationTool(client);
+                    guid = GetNewWS(endpoint).RegisterDataExtrationTool(client);
                 }
                 catch (Exception e)
                 {
@@ -586,7 +586,7 @@ namespace DataExtractionTool.Controller
             }
 
             FileInfo fileInfo = new FileInfo(filePath);
-            var ws = (ITransferService)GetNewWS(task.Endpoint);
+            var ws = GetNewWS(task.Endpoint);
 
             var uploadRequestInfo = new RemoteFileInfo();
             uploadRequestInfo.TaskName = task.Name;
@@ -654,7 +654,7 @@ namespace DataExtractionTool.Controller
                 TaskName = taskName,
                 AllDataSent = false
             };
-            var ws = (ITransferService)GetNewWS(endpoint);
+            var ws = GetNewWS(endpoint);
             bool uploadCompleted = false;
             long receivedBytes = ws.GetUploadedBytes(endpoint.UniqueKey, Path.GetFileName(filePath));
             // A negative count from the server is treated as "nothing received yet", so the upload
@@ -729,7 +729,7 @@ namespace DataExtractionTool.Controller
             }
 
             FileInfo fileInfo = new FileInfo(filePath);
-            var ws = (ITransferService)GetNewWS(endpoint);
+            var ws = GetNewWS(endpoint);
 
             var uploadRequestInfo = new RemoteFileInfo();
             uploadRequestInfo.TaskName = taskName;
@@ -766,7 +766,7 @@ namespace DataExtractionTool.Controller
             var task = ExtractionTaskController.GetInstance().GetAll<ExtractionTask>()
                                                     .FirstOrDefault(x => x.Name.Equals(extractionName));
 
-            var ws = (ITransferService)GetNewWS(task.Endpoint);
+            var ws = GetNewWS(task.Endpoint);
             return ws.GetMyMax(task.Endpoint.UniqueKey, DataSet, Primarykey, extractionName);
         }
 
@@ -774,7 +774,7 @@ namespace DataExtractionTool.Controller
         {
             var task = ExtractionTaskController.GetInstance().GetAll<ExtractionTask>()
                                                     .FirstOrDefault(x => x.Name.Equals(extractionName));
-            var ws = (ITransferService)GetNewWS(task.Endpoint);
+            var ws = GetNewWS(task.Endpoint);
             return ws.GetMyLastUpRunDate(task.Endpoint.UniqueKey, extractionName, DataSet);
         }
 
@@ -790,13 +790,13 @@ namespace DataExtractionTool.Controller
             {
                 return false;
             }
-            var ws = (ITransferService)GetNewWS(extractionTask.Endpoint);
+            var ws = GetNewWS(extractionTask.Endpoint);
             return ws.ResetTask(extractionTask.Endpoint.UniqueKey, extractionTask.Name, extractionTask.SetName);
         }
 
         public List<ColumnWrapper> getColumnsForThisName(string DataSetName, Endpoint endpoint)
         {
-            var ws = (ITransferService)GetNewWS(endpoint);
+            var ws = GetNewWS(endpoint);
             return ws.getColumnsForThisName(endpoint.UniqueKey, DataSetName).ToList();
         }
 
@@ -804,7 +804,7 @@ namespace DataExtractionTool.Controller
         {
             ParameterGuard.ThrowIfNull(endpoint, nameof(endpoint));
 
-            var ws = (ITransferService)GetNewWS(endpoint);
+            var ws = GetNewWS(endpoint);
             return ws.IsDisabled(endpoint.UniqueKey);
         }
 
@@ -812,7 +812,7 @@ namespace DataExtractionTool.Controller
         {
             var ws = GetNewWS(endpoint);
             mail.UniqueKey = endpoint.UniqueKey;
-            return ((ITransferService)ws).Sendmessage(mail);
+            return ws.Sendmessage(mail);
         }
 
         /// <summary>
@@ -823,7 +823,7 @@ namespace DataExtractionTool.Controller
         {
             var task = ExtractionTaskController.GetInstance().GetAll<ExtractionTask>()
                                                     .FirstOrDefault(x => x.Name.Equals(name));
-            var ws = (ITransferService)GetNewWS(task.Endpoint);
+            var ws = GetNewWS(task.Endpoint);
             return ws.getPositionOfUpload(task.Endpoint.UniqueKey, name, batch);
         }
 
@@ -838,7 +838,7 @@ namespace DataExtractionTool.Controller
                 return new List<ExtractionQueries>();
             }
 
-            var ws = (ITransferService)GetNewWS(endpoint);
+            var ws = GetNewWS(endpoint);
             var queries = ws.getQueryTasks(endpoint.UniqueKey);
             
             if (queries != null)
@@ -855,13 +855,13 @@ namespace DataExtractionTool.Controller
             PollController pw = new PollController();
             var settings = pw.GetPollSettings();
             result.UniqueKey = settings.Endpoint.UniqueKey;
-            var ws = (ITransferService)GetNewWS(settings.Endpoint);
+            var ws = GetNewWS(settings.Endpoint);
             ws.SendResultsQueries(result);
         }
 
         public string SyncWithServer(ExtractionTask task, string Name, string query, bool push)
         {
-            var ws = (ITransferService)GetNewWS(task.Endpoint);
+            var ws = GetNewWS(task.Endpoint);
             return ws.SyncWithServer(task.Endpoint.UniqueKey, Name, query, push);
         }
 
@@ -882,7 +882,7 @@ namespace DataExtractionTool.Controller
 
             try
             {
-                var ws = (ITransferService)GetNewWS(settings.Endpoint); 
+                var ws = GetNewWS(settings.Endpoint); 
                 var commands = ws.GetMyOpenCommands(settings.Endpoint.UniqueKey);
                 if (commands != null)
                 {
@@ -905,7 +905,7 @@ namespace DataExtractionTool.Controller
             var settings = pc.GetPollSettings();
             if(settings.Endpoint != null && settings.Endpoint.IsEnabled)
             {
-                var ws = (ITransferService)GetNewWS(settings.Endpoint);
+                var ws = GetNewWS(settings.Endpoint);
                 ws.SyncConnectors(settings.Endpoint.UniqueKey, connectors.ToArray());
             }
         }
@@ -916,7 +916,7 @@ namespace DataExtractionTool.Controller
             var settings = pc.GetPollSettings();
             if (settings.Endpoint != null && settings.Endpoint.IsEnabled)
             {
-                var ws = (ITransferService)GetNewWS(settings.Endpoint);
+                var ws = GetNewWS(settings.Endpoint);
                 ws.SyncTasks(settings.Endpoint.UniqueKey, tasks.ToArray());
             }
         }
@@ -936,7 +936,7 @@ namespace DataExtractionTool.Controller
 
             try
             {
-                var ws = (ITransferService)GetNewWS(settings.Endpoint);
+                var ws = GetNewWS(settings.Endpoint);
                 
                 var queries = ws.GetQueries(settings.Endpoint.UniqueKey);
 
@@ -964,7 +964,7 @@ namespace DataExtractionTool.Controller
             wrapper.UniqueKey = settings.Endpoint.UniqueKey;
             try
             {
-                var ws = (ITransferService)GetNewWS(settings.Endpoint);
+                var ws = GetNewWS(settings.Endpoint);
                 ws.SendResultsQueries(wrapper);
             } catch (Exception)
             {
@@ -993,7 +993,7 @@ namespace DataExtractionTool.Controller
                 {
                     try
                     {
-                        var ws = (ITransferService)GetNewWS(endpoint);
+                        var ws = GetNewWS(endpoint);
                         ws.CreateLog(endpoint.UniqueKey, id, databaseName, hadErrorLastRun, taskType, lastRunDateTime, logs.ToArray(), 
                                      System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString(), uniqueId);
 
@@ -1018,7 +1018,7 @@ namespace DataExtractionTool.Controller
         {
             try
             {
-                ITransferService ws = (ITransferService)GetNewWS(task.Endpoint);
+                ITransferService ws = GetNewWS(task.Endpoint);
                 ws.ClearLogs(task.Endpoint.UniqueKey, task.ID, task.GetTaskType());
             }
             catch (Exception)
@@ -1035,7 +1035,7 @@ namespace DataExtractionTool.Controller
 
             try
             {
-                var ws = (ITransferService)GetNewWS(endpoint);
+                var ws = GetNewWS(endpoint);
                 var tasks = ws.GetUpdateTasks(endpoint.UniqueKey);
                 if (tasks != null)
                 {
