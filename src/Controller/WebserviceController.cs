@@ -852,8 +852,8 @@ namespace DataExtractionTool.Controller
 
         public void SendResultsQueries(QueryResultWrapper result)
         {
-            PollController pw = new PollController();
-            var settings = pw.GetPollSettings();
+            PollController pc = new PollController();
+            var settings = pc.GetPollSettings();
             result.UniqueKey = settings.Endpoint.UniqueKey;
             var ws = GetNewWS(settings.Endpoint);
             ws.SendResultsQueries(result);
@@ -927,8 +927,8 @@ namespace DataExtractionTool.Controller
         /// </summary>
         public List<QueryTaskWrapper> getQueriesToRun()
         {
-            PollController pw = new PollController();
-            var settings = pw.GetPollSettings();
+            PollController pc = new PollController();
+            var settings = pc.GetPollSettings();
             if (!settings.Endpoint.IsEnabled)
             {
                 return new List<QueryTaskWrapper>();
@@ -959,8 +959,8 @@ namespace DataExtractionTool.Controller
         /// </summary>
         public void sendQueryTaskResult(QueryResultWrapper wrapper)
         {
-            PollController pw = new PollController();
-            var settings = pw.GetPollSettings();
+            PollController pc = new PollController();
+            var settings = pc.GetPollSettings();
             wrapper.UniqueKey = settings.Endpoint.UniqueKey;
             try
             {
