@@ -90,9 +90,9 @@ namespace DataExtractionTool.Controller
                 var connectorController = ConnectorController.getInstance();
                 // The connector class is resolved from the type name sent by the service, and the
                 // connection is then looked up by its ID.
-                var singleconncetionType = Reflectionhelper.GetConnectorTypeByName<ParentConnectionString>(task.ClientConnector.ConnectorType);
+                var connectionType = Reflectionhelper.GetConnectorTypeByName<ParentConnectionString>(task.ClientConnector.ConnectorType);
                 var connection = connectorController
-                    .getConnectionForID(singleconncetionType, task.ClientConnector.ConnectorID);
+                    .getConnectionForID(connectionType, task.ClientConnector.ConnectorID);
                 var queryResults = connection.RunQueryTask(task);
 
                     var webservicecontroller = new WebserviceController();
