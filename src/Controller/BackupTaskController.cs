@@ -120,8 +120,7 @@ namespace DataExtractionTool.Controller
             // "Sales_7.zip".
             var name = String.Format(curFile, GetDateTime(default(DateTime), false), task.DatabaseName, task.Name, task.BatchNumber);
 
-            var zName = name + ".zip";
-            return zName;
+            return name + ".zip";
         }
     }
 }
