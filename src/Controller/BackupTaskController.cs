@@ -31,24 +31,24 @@ namespace DataExtractionTool.Controller
             if (task != null)
             {
                 ApplicationSettings appSettings = LocalStorageController.GetInstance().GetApplicationSettings();
-                BackupTask _backupTask = task as BackupTask;
+                BackupTask backupTask = task as BackupTask;
 
                 string backupFileName = appSettings.DbBackupLocation;
 
-                if (_backupTask.Connector != null)
+                if (backupTask.Connector != null)
                 {
-                    _backupTask.AddMessageLog(this, new LogEventArgs("Starting Backup Database"));
+                    backupTask.AddMessageLog(this, new LogEventArgs("Starting Backup Database"));
                     if (string.IsNullOrWhiteSpace(backupFileName))
                     {
                         backupFileName = @"C:\Backup\";
-                        _backupTask.AddMessageLog(this, new LogEventArgs("Saving DB backup and Zip file in 'C:\\Backup\\' folder."));
+                        backupTask.AddMessageLog(this, new LogEventArgs("Saving DB backup and Zip file in 'C:\\Backup\\' folder."));
                     }
 
                     // This creates the folder locally, but BACKUP DATABASE writes through the SQL
                     // Server service, using the path as the server sees it.
                     Directory.CreateDirectory(backupFileName);
 
-                    SqlServerConnectionStrings conString = (_backupTask.Connector as ConnectionSql).SQLServerCon;
+                    SqlServerConnectionStrings conString = (backupTask.Connector as ConnectionSql).SQLServerCon;
                     // Folder, name and ".bak" must fit the varchar(100). FORMAT overwrites any
                     // earlier backup at that path.
                     string backupCommand = "DECLARE @DT as varchar\r\n" +
@@ -66,7 +66,7 @@ namespace DataExtractionTool.Controller
 
                     SqlCommand cmd = new SqlCommand(backupCommand);
                     cmd.Parameters.AddWithValue("@fileBackupLocation", backupFileName);
-                    cmd.Parameters.AddWithValue("@databaseName", _backupTask.DatabaseName);
+                    cmd.Parameters.AddWithValue("@databaseName", backupTask.DatabaseName);
 
                     try
                     {
@@ -74,33 +74,33 @@ namespace DataExtractionTool.Controller
                     }
                     catch (Exception ex)
                     {
-                        _backupTask.AddMessageLog(this, new LogEventArgs("Error during Backup Database!", ex));
+                        backupTask.AddMessageLog(this, new LogEventArgs("Error during Backup Database!", ex));
                         return String.Empty;
                     }
 
-                    _backupTask.AddMessageLog(this, new LogEventArgs("Done Backup Database"));
+                    backupTask.AddMessageLog(this, new LogEventArgs("Done Backup Database"));
 
 
-                    _backupTask.AddMessageLog(this, new LogEventArgs("Starting to Compress"));
+                    backupTask.AddMessageLog(this, new LogEventArgs("Starting to Compress"));
                     var zipFile = String.Empty;
                     try
                     {
-                        string sourceFile = $@"{_backupTask.DatabaseName}" + ".bak";
+                        string sourceFile = $@"{backupTask.DatabaseName}" + ".bak";
                         // The file name is joined by plain concatenation, as in the BACKUP script,
                         // so the folder must end with a separator: "D:\Bak" and "Sales" give
                         // "D:\BakSales.bak".
                         string fileToCompress = Path.Combine(backupFileName + sourceFile);
 
-                        string zName = GetZipName(_backupTask);
-                        zipFile = Compression.GetInstance().CompressFile(fileToCompress, zName, backupFileName, _backupTask.PasswordProtect);
+                        string zName = GetZipName(backupTask);
+                        zipFile = Compression.GetInstance().CompressFile(fileToCompress, zName, backupFileName, backupTask.PasswordProtect);
 
                     }
                     catch (Exception ex)
                     {
-                        _backupTask.AddMessageLog(this, new LogEventArgs("Error during compressing!", ex));
+                        backupTask.AddMessageLog(this, new LogEventArgs("Error during compressing!", ex));
                         return String.Empty;
                     }
-                    _backupTask.AddMessageLog(this, new LogEventArgs("Done Compressing"));
+                    backupTask.AddMessageLog(this, new LogEventArgs("Done Compressing"));
                     return zipFile;
 
 
