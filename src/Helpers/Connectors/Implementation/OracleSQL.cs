@@ -291,7 +291,7 @@ namespace DataExtractionTool.Helpers.Connectors.Implementation
             };
             try
             {
-                IDataReader reader = (IDataReader)cmd.ExecuteReader();
+                IDataReader reader = cmd.ExecuteReader();
 
                 GetColumnData(reader.GetSchemaTable());
                 reader.Read();
@@ -324,7 +324,7 @@ namespace DataExtractionTool.Helpers.Connectors.Implementation
             };
             try
             {
-                IDataReader reader = (IDataReader)cmd.ExecuteReader();
+                IDataReader reader = cmd.ExecuteReader();
 
                 DataTable table = new DataTable();
                 table.Load(reader);
