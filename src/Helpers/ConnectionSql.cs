@@ -182,9 +182,7 @@ namespace DataExtractionTool.Helpers
                         first = false;
                     }
 
-                    TypeRecord what = this.datahandler.WhatDoINeedToDo(reader);
-
-                    switch (what)
+                    switch (this.datahandler.WhatDoINeedToDo(reader))
                     {
                         case TypeRecord.Insert:
                             this.AddValuesToInsertBuilder(reader);
