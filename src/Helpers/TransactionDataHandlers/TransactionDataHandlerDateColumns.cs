@@ -61,8 +61,7 @@ namespace DataExtractionTool.Helpers.TransactionDataHandlers
                 return timeOfRun;
             }
             WebserviceController wc = new WebserviceController();
-            var dt = wc.getMyLastRunDateTime(extractionName, DataSetname);
-            LastRun = dt;
+            LastRun = wc.getMyLastRunDateTime(extractionName, DataSetname);
 
             return timeOfRun;
         }
