@@ -473,8 +473,7 @@ namespace DataExtractionTool.Helpers.SQLiteLocalDatabases
 
 			// Every connector of the matching type is loaded to compare IDs, so the cost grows
 			// with the number of connectors.
-			var tasks = this.GetListObjects(type).OfType<IConnector>().Any(x => x.GetConnectorId() == connector.ID);
-			return tasks;
+			return this.GetListObjects(type).OfType<IConnector>().Any(x => x.GetConnectorId() == connector.ID);
 		}
 
 		/// <summary>
