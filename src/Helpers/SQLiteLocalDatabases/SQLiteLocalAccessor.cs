@@ -135,8 +135,7 @@ namespace DataExtractionTool.Helpers.SQLiteLocalDatabases
 											property.SetValue(settings, null, null);
 										else
 										{
-											var convId = long.Parse(Id);
-											model.Load(convId);
+											model.Load(long.Parse(Id));
 											property.SetValue(settings, model, null);
 										}
 									}
@@ -195,14 +194,13 @@ namespace DataExtractionTool.Helpers.SQLiteLocalDatabases
 					// null for models.
 					string value = (insertValue == null) ? string.Empty : insertValue.ToString();
 					// Single quotes are doubled so the value stays inside the SQL string literal.
-					var val = value.ToString().Replace("'", "''");
+					var val = value.Replace("'", "''");
 
 					if (insertValue != null && insertValue.GetType().IsSubclassOf(typeof (BaseModel)))
 					{
 						var model = (BaseModel)insertValue;
 						model.Save();
-						var convId = model.ID;
-						val = convId.ToString();
+						val = model.ID.ToString();
 					}
 
 					// Ticks replace the TimeSpan ToString form, so loading can parse a long.
