@@ -112,9 +112,9 @@ namespace DataExtractionTool.Helpers.SQLiteLocalDatabases
 				using (var cnn = new SQLiteConnection("Data Source=" + this.Path + ";Version=3;", true))
 				{
 					cnn.Open();
-					using (var SQLiteCommand = new SQLiteCommand(runQuery, cnn))
+					using (var cmd = new SQLiteCommand(runQuery, cnn))
 					{
-						using (var reader = SQLiteCommand.ExecuteReader(CommandBehavior.CloseConnection))
+						using (var reader = cmd.ExecuteReader(CommandBehavior.CloseConnection))
 						{
 							while (reader.Read())
 							{
