@@ -79,59 +79,59 @@ namespace DataExtractionTool.Helpers.TypeMapper
         /// </summary>
         public static string OLDgetSQLiteTypeFromSQLServer(string SQLServerType)
         {
-            string toRet = SQLServerType.ToLower();
+            string lowerType = SQLServerType.ToLower();
             string type = string.Empty;
 
-            if (toRet.Contains("bigint"))
+            if (lowerType.Contains("bigint"))
             {
                 type = TypeSQLiteMapper.bigintValue;
             }
-            else if (toRet.Contains("smallint"))
+            else if (lowerType.Contains("smallint"))
             {
                 type = TypeSQLiteMapper.smallintValue;
             }
-            else if (toRet.Contains("tinyint"))
+            else if (lowerType.Contains("tinyint"))
             {
                 type = TypeSQLiteMapper.tinyintValue;
             }
-            else if (toRet.Contains("int"))
+            else if (lowerType.Contains("int"))
             {
                 type = TypeSQLiteMapper.integerValue;
             }
-            else if (toRet.Contains("bit"))
+            else if (lowerType.Contains("bit"))
             {
                 type = TypeSQLiteMapper.bitValue;
             }
-            else if (toRet.Contains("datetime"))
+            else if (lowerType.Contains("datetime"))
             {
                 type = TypeSQLiteMapper.datetimeValue;
             }
-            else if (toRet.Contains("nvarchar"))
+            else if (lowerType.Contains("nvarchar"))
             {
                 type = TypeSQLiteMapper.varcharValue;
             }
-            else if (toRet.Contains("nchar"))
+            else if (lowerType.Contains("nchar"))
             {
                 type = TypeSQLiteMapper.charValue;
             }
-            else if (toRet.Contains("ntext"))
+            else if (lowerType.Contains("ntext"))
             {
                 type = TypeSQLiteMapper.textValue;
             }
-            else if (toRet.Contains("image"))
+            else if (lowerType.Contains("image"))
             {
                 // An image column makes this method throw rather than map to a type.
                 throw new NotImplementedException();
             }
-            else if (toRet.Contains("float"))
+            else if (lowerType.Contains("float"))
             {
                 type = TypeSQLiteMapper.floatValue;
             }
-            else if (toRet.Contains("real"))
+            else if (lowerType.Contains("real"))
             {
                 type = TypeSQLiteMapper.realValue;
             }
-            else if (toRet.Contains("decimal"))
+            else if (lowerType.Contains("decimal"))
             {
                 type = TypeSQLiteMapper.decimalValue;
             }
