@@ -470,8 +470,8 @@ namespace DataExtractionTool.Helpers.SQLiteLocalDatabases
 		{
 			if(version==6)
 			{
-				// The command list is left empty, so this step only moves the version from 7 to
-				// 7's successor and changes no table.
+				// The command list is left empty, so this step only moves the version from 6 to
+				// 7 and changes no table.
 				List<string> commands = new List<string>();
 
 				
