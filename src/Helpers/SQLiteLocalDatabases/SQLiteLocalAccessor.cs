@@ -112,9 +112,9 @@ namespace DataExtractionTool.Helpers.SQLiteLocalDatabases
 				using (var cnn = new SQLiteConnection("Data Source=" + this.Path + ";Version=3;", true))
 				{
 					cnn.Open();
-					using (var SQLiteCommand = new SQLiteCommand(runQuery, cnn))
+					using (var cmd = new SQLiteCommand(runQuery, cnn))
 					{
-						using (var reader = SQLiteCommand.ExecuteReader(CommandBehavior.CloseConnection))
+						using (var reader = cmd.ExecuteReader(CommandBehavior.CloseConnection))
 						{
 							while (reader.Read())
 							{
@@ -135,8 +135,7 @@ namespace DataExtractionTool.Helpers.SQLiteLocalDatabases
 											property.SetValue(settings, null, null);
 										else
 										{
-											var convId = long.Parse(Id);
-											model.Load(convId);
+											model.Load(long.Parse(Id));
 											property.SetValue(settings, model, null);
 										}
 									}
@@ -195,14 +194,13 @@ namespace DataExtractionTool.Helpers.SQLiteLocalDatabases
 					// null for models.
 					string value = (insertValue == null) ? string.Empty : insertValue.ToString();
 					// Single quotes are doubled so the value stays inside the SQL string literal.
-					var val = value.ToString().Replace("'", "''");
+					var val = value.Replace("'", "''");
 
 					if (insertValue != null && insertValue.GetType().IsSubclassOf(typeof (BaseModel)))
 					{
 						var model = (BaseModel)insertValue;
 						model.Save();
-						var convId = model.ID;
-						val = convId.ToString();
+						val = model.ID.ToString();
 					}
 
 					// Ticks replace the TimeSpan ToString form, so loading can parse a long.
@@ -473,8 +471,7 @@ namespace DataExtractionTool.Helpers.SQLiteLocalDatabases
 
 			// Every connector of the matching type is loaded to compare IDs, so the cost grows
 			// with the number of connectors.
-			var tasks = this.GetListObjects(type).OfType<IConnector>().Any(x => x.GetConnectorId() == connector.ID);
-			return tasks;
+			return this.GetListObjects(type).OfType<IConnector>().Any(x => x.GetConnectorId() == connector.ID);
 		}
 
 		/// <summary>
