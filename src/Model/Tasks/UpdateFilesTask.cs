@@ -123,7 +123,7 @@ namespace DataExtractionTool.Model.Tasks
                 AddMessageLog("Starting extracting files!");
                 AddMessageLog("Extracting into: " + Path.GetDirectoryName(downloadedFile));
 
-                List<string> wnahPaths;
+                List<string> absoluteExtractedFiles;
                 try
                 {
                     // The extracted paths are relative to the zip's folder. They are kept on the
@@ -131,7 +131,7 @@ namespace DataExtractionTool.Model.Tasks
                     this.relativeExtractedFiles = Compression.GetInstance().ExtractZipFile(downloadedFile,
                         Path.GetDirectoryName(downloadedFile), "ZIP_PASSWORD_PLACEHOLDER");
 
-                    wnahPaths = Compression.GetInstance()
+                    absoluteExtractedFiles = Compression.GetInstance()
                         .RelativeToAbsolutePaths(Path.GetDirectoryName(downloadedFile), relativeExtractedFiles);
                 }
                 catch (Exception e)
@@ -143,7 +143,7 @@ namespace DataExtractionTool.Model.Tasks
 
                 // An empty archive ends the run without an error and without setting DidReplace,
                 // so the next run tries again.
-                if (wnahPaths.Count == 0)
+                if (absoluteExtractedFiles.Count == 0)
                 {
                     AddMessageLog("No files found in .zip file!");
                     return;
@@ -222,7 +222,7 @@ namespace DataExtractionTool.Model.Tasks
                 FileHelper.CleanupFiles(downloadedFile);
                 FileHelper.CleanupFiles(backupFullPath);
                 FileHelper.CleanupFiles(oldFiles);
-                FileHelper.CleanupFiles(wnahPaths);
+                FileHelper.CleanupFiles(absoluteExtractedFiles);
                 AddMessageLog("Finished cleaning up!");
             }
             // Set even when this run skipped the replace block, since reaching here means the
