@@ -45,7 +45,7 @@ namespace DataExtractionTool.Model
 		
 		public virtual void Save()
 		{
-			Dictionary<string, object> debug = new Dictionary<string, object>();
+			Dictionary<string, object> columnsAndValues = new Dictionary<string, object>();
 			bool aInsert = false;
 			
 			
@@ -77,29 +77,29 @@ namespace DataExtractionTool.Model
 					// cleared by an update.
 					if( val is int || val is long || val is double || val is float || val is string || val is Char || val is decimal)
 					{
-						debug.Add(propInfo.Name, val);
+						columnsAndValues.Add(propInfo.Name, val);
 					}
 					if(val is bool)
 					{
-						debug.Add(propInfo.Name, Convert.ToInt32((bool)val));
+						columnsAndValues.Add(propInfo.Name, Convert.ToInt32((bool)val));
 					}
 					if(val is DateTime)
 					{
-						debug.Add(propInfo.Name, formatedDate(val.ToString()));
+						columnsAndValues.Add(propInfo.Name, formatedDate(val.ToString()));
 					}
 					// Enums are stored as their int value, which fails for enums with a different
 					// underlying type.
 					if (val is Enum)
 					{
-						debug.Add(propInfo.Name, (int)val);
+						columnsAndValues.Add(propInfo.Name, (int)val);
 					}
                     if(val is Guid)
                     {
-                        debug.Add(propInfo.Name, val.ToString());
+                        columnsAndValues.Add(propInfo.Name, val.ToString());
                     }
                     if(val is TimeSpan)
                     {
-                        debug.Add(propInfo.Name, ((TimeSpan)val).Ticks);
+                        columnsAndValues.Add(propInfo.Name, ((TimeSpan)val).Ticks);
                     }
 					// Nested models are saved first so their ID can be stored as the foreign key
 					// column.
@@ -113,7 +113,7 @@ namespace DataExtractionTool.Model
                             tID = thisModel.ID;
                         }
 
-						debug.Add(propInfo.Name,tID);
+						columnsAndValues.Add(propInfo.Name,tID);
 					}
 				}
 			}
@@ -122,11 +122,11 @@ namespace DataExtractionTool.Model
 			
 			if(aInsert)
 			{
-				aStorageController.InsertQuery(this.TableName, debug);
+				aStorageController.InsertQuery(this.TableName, columnsAndValues);
 			}
 			else
 			{
-				aStorageController.UpdateQuery(this.TableName, debug, this.ID);
+				aStorageController.UpdateQuery(this.TableName, columnsAndValues, this.ID);
 			}
 			
 			// The new id is read back after insert by table name; this relies on no other insert
