@@ -406,7 +406,7 @@ namespace DataExtractionTool.Model.Tasks
             ClearLogs();
             if (Connector != null)
             {
-                ((ParentConnector)(object)Connector).Delete();
+                ((ParentConnector)Connector).Delete();
             }
             base.Delete();
         }

@@ -64,7 +64,7 @@ namespace DataExtractionTool.Model.Tasks
             base.Save();
             if (Connector != null)
             {
-                var parentConnector = (ParentConnector)(object)Connector;
+                var parentConnector = (ParentConnector)Connector;
                 parentConnector.TaskID = UniqueTaskID;
                 parentConnector.Save();
             }
