@@ -146,14 +146,13 @@ namespace DataExtractionTool.Model
             }
             catch (Exception ex)
             {
-                string m1 = ex.Message;
-                string m2 = string.Empty;
+                string innerMessage = string.Empty;
                 if (ex.InnerException != null && !String.IsNullOrWhiteSpace(ex.InnerException.Message))
                 {
-                    m2 = ex.InnerException.Message;
+                    innerMessage = ex.InnerException.Message;
                 }
 
-                result.Exception = m1 + " " + m2;
+                result.Exception = ex.Message + " " + innerMessage;
             }
             return result;
 		}
