@@ -130,31 +130,31 @@ namespace DataExtractionTool.Model
         /// </summary>
         public override string GetEvolutionVersion()
         {
-            var v = string.Empty;
+            var version = string.Empty;
             if (EvolutionDatabase)
             {
                 var command = "Select cValue from _etblSystem where cIdentity  = 'Ver_App' ";
-                using (SqlConnection testConnection = new SqlConnection(CreateConnectionString()))
+                using (SqlConnection connection = new SqlConnection(CreateConnectionString()))
                 {
-                    using (SqlCommand sqlCommand = testConnection.CreateCommand())
+                    using (SqlCommand sqlCommand = connection.CreateCommand())
                     {
                         sqlCommand.CommandText = command;
 
                         try
                         {
-                            testConnection.Open();
-                            v = sqlCommand.ExecuteScalar().ToString();
-                            testConnection.Close();
+                            connection.Open();
+                            version = sqlCommand.ExecuteScalar().ToString();
+                            connection.Close();
                         }
                         catch (Exception)
                         {
-                            v = string.Empty;
+                            version = string.Empty;
                         }
                     }
                 }
             }
 
-            return v;
+            return version;
         }
 
         /// <summary>
@@ -163,18 +163,18 @@ namespace DataExtractionTool.Model
         /// </summary>
         public override QueryResultWrapper RunQueryTask(QueryTaskWrapper task)
         {
-            QueryResultWrapper w = new QueryResultWrapper();
-            w.ExecutionTime = DateTime.Now;
-            w.QueryTaskID = task.ID;
+            QueryResultWrapper result = new QueryResultWrapper();
+            result.ExecutionTime = DateTime.Now;
+            result.QueryTaskID = task.ID;
             try
             {
-                using (SqlConnection TestConnection = new SqlConnection(CreateConnectionString()))
+                using (SqlConnection connection = new SqlConnection(CreateConnectionString()))
                 {
-                    using (SqlCommand SqlCommand = TestConnection.CreateCommand())
+                    using (SqlCommand sqlCommand = connection.CreateCommand())
                     {
-                        SqlCommand.CommandText = task.Query;
-                        TestConnection.Open();
-                        var reader = SqlCommand.ExecuteReader();
+                        sqlCommand.CommandText = task.Query;
+                        connection.Open();
+                        var reader = sqlCommand.ExecuteReader();
                         var schemaTable = new DataTable();
                         schemaTable.Load(reader);
 
@@ -186,38 +186,38 @@ namespace DataExtractionTool.Model
                                 schemaTable,
                                 Constants.JsonConstants.GetSettings());
 
-                            w.Data = json;
+                            result.Data = json;
                         }
                         else
                         {
                             // RecordsAffected is -1 for a plain SELECT, so an empty SELECT gives
                             // empty Data, while an UPDATE of 3 rows gives {"RecordsAffected":3}.
-                            int r = reader.RecordsAffected;
-                            if (r > -1)
+                            int recordsAffected = reader.RecordsAffected;
+                            if (recordsAffected > -1)
                             {
-                                w.Data = Newtonsoft.Json.JsonConvert.SerializeObject(
-                                    new { RecordsAffected = r },
+                                result.Data = Newtonsoft.Json.JsonConvert.SerializeObject(
+                                    new { RecordsAffected = recordsAffected },
                                     Constants.JsonConstants.GetSettings());
                             }
                             else
                             {
-                                w.Data = string.Empty;
+                                result.Data = string.Empty;
                             }
                         }
 
-                        TestConnection.Close();
+                        connection.Close();
                     }
                 }
 
-                return w;
+                return result;
             }
             catch (Exception ex)
             {
                 string innerMessage = string.Empty;
                 if (ex.InnerException != null && !string.IsNullOrWhiteSpace(ex.InnerException.Message))
                     innerMessage = ex.InnerException.Message;
-                w.Exception = ex.Message + " " + innerMessage;
-                return w;
+                result.Exception = ex.Message + " " + innerMessage;
+                return result;
             }
         }
 
