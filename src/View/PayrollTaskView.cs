@@ -99,7 +99,7 @@ namespace DataExtractionTool.View
 
             SetStatusImage(payrollTask.IsRunning);
             // The window stops following the task once it is closed; the task may live on.
-            FormClosed += (sender, e) => payrollTask.TaskStatusChanged -= BackupTask_StatusChanged;
+            FormClosed += (sender, e) => payrollTask.TaskStatusChanged -= PayrollTask_StatusChanged;
         }
 
         #endregion
@@ -381,13 +381,13 @@ namespace DataExtractionTool.View
             {
                 // The handler is removed before it is added, so executing twice from the same
                 // window subscribes it once.
-                payrollTask.TaskStatusChanged -= BackupTask_StatusChanged;
-                payrollTask.TaskStatusChanged += BackupTask_StatusChanged;
+                payrollTask.TaskStatusChanged -= PayrollTask_StatusChanged;
+                payrollTask.TaskStatusChanged += PayrollTask_StatusChanged;
                 var result = TaskController.GetInstance().Execute(payrollTask, true);
                 if (result != null)
                 {
                     // The status image is only updated when Execute returns a non-null result. It
-                    // reflects IsRunning at that moment, and BackupTask_StatusChanged later
+                    // reflects IsRunning at that moment, and PayrollTask_StatusChanged later
                     // switches it to finished.
                     SetStatusImage(payrollTask.IsRunning);
                 }
@@ -430,7 +430,7 @@ namespace DataExtractionTool.View
         /// </summary>
         /// <param name="sender">The source of the event.</param>
         /// <param name="e">The <see cref="System.EventArgs" /> instance containing the event data.</param>
-        private void BackupTask_StatusChanged(object sender, EventArgs e)
+        private void PayrollTask_StatusChanged(object sender, EventArgs e)
         {
             // Any status change is shown as finished, whatever the new state is. This handler may
             // be raised off the UI thread, which is why SetStatus marshals through Invoke.
