@@ -474,7 +474,7 @@ namespace DataExtractionTool.View
         private DevExpress.XtraBars.BarDockControl barDockControlRight;
         private DevExpress.XtraBars.BarButtonItem HelpBarButton;
         private DevExpress.XtraBars.Ribbon.RadialMenu HelpMenu;
-        private DevExpress.XtraTab.XtraTabControl BackupTaskTabControl;
+        private DevExpress.XtraTab.XtraTabControl PayrollTaskTabControl;
         private DevExpress.XtraTab.XtraTabPage SettingsTab;
         private DevExpress.XtraLayout.LayoutControl LayoutControlSettings;
         private DevExpress.XtraEditors.TextEdit NameEdit;
@@ -644,7 +644,7 @@ namespace DataExtractionTool.View
             this.MovePathLayoutControlItem = new DevExpress.XtraLayout.LayoutControlItem();
             this.BatchNameLayoutControlItem = new DevExpress.XtraLayout.LayoutControlItem();
             this.DateFormatLayoutControlItem = new DevExpress.XtraLayout.LayoutControlItem();
-            this.BackupTaskTabControl = new DevExpress.XtraTab.XtraTabControl();
+            this.PayrollTaskTabControl = new DevExpress.XtraTab.XtraTabControl();
             this.LogsTab = new DevExpress.XtraTab.XtraTabPage();
             this.LogPanelControl = new DevExpress.XtraEditors.PanelControl();
             this.StatusTab = new DevExpress.XtraTab.XtraTabPage();
@@ -732,8 +732,8 @@ namespace DataExtractionTool.View
             ((System.ComponentModel.ISupportInitialize)(this.MovePathLayoutControlItem)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.BatchNameLayoutControlItem)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.DateFormatLayoutControlItem)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.BackupTaskTabControl)).BeginInit();
-            this.BackupTaskTabControl.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.PayrollTaskTabControl)).BeginInit();
+            this.PayrollTaskTabControl.SuspendLayout();
             this.LogsTab.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.LogPanelControl)).BeginInit();
             this.StatusTab.SuspendLayout();
@@ -1316,16 +1316,16 @@ namespace DataExtractionTool.View
             this.DateFormatLayoutControlItem.Text = "Date Format";
             this.DateFormatLayoutControlItem.TextSize = new System.Drawing.Size(84, 13);
             // 
-            // BackupTaskTabControl
+            // PayrollTaskTabControl
             // 
-            this.BackupTaskTabControl.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.BackupTaskTabControl.Location = new System.Drawing.Point(0, 40);
-            this.BackupTaskTabControl.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-            this.BackupTaskTabControl.Name = "BackupTaskTabControl";
-            this.BackupTaskTabControl.SelectedTabPage = this.SettingsTab;
-            this.BackupTaskTabControl.Size = new System.Drawing.Size(664, 446);
-            this.BackupTaskTabControl.TabIndex = 0;
-            this.BackupTaskTabControl.TabPages.AddRange(new DevExpress.XtraTab.XtraTabPage[] {
+            this.PayrollTaskTabControl.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.PayrollTaskTabControl.Location = new System.Drawing.Point(0, 40);
+            this.PayrollTaskTabControl.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
+            this.PayrollTaskTabControl.Name = "PayrollTaskTabControl";
+            this.PayrollTaskTabControl.SelectedTabPage = this.SettingsTab;
+            this.PayrollTaskTabControl.Size = new System.Drawing.Size(664, 446);
+            this.PayrollTaskTabControl.TabIndex = 0;
+            this.PayrollTaskTabControl.TabPages.AddRange(new DevExpress.XtraTab.XtraTabPage[] {
             this.SettingsTab,
             this.LogsTab,
             this.StatusTab,
@@ -1936,7 +1936,7 @@ namespace DataExtractionTool.View
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(664, 486);
-            this.Controls.Add(this.BackupTaskTabControl);
+            this.Controls.Add(this.PayrollTaskTabControl);
             this.Controls.Add(this.barDockControlLeft);
             this.Controls.Add(this.barDockControlRight);
             this.Controls.Add(this.barDockControlBottom);
@@ -1981,8 +1981,8 @@ namespace DataExtractionTool.View
             ((System.ComponentModel.ISupportInitialize)(this.MovePathLayoutControlItem)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.BatchNameLayoutControlItem)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.DateFormatLayoutControlItem)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.BackupTaskTabControl)).EndInit();
-            this.BackupTaskTabControl.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.PayrollTaskTabControl)).EndInit();
+            this.PayrollTaskTabControl.ResumeLayout(false);
             this.LogsTab.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.LogPanelControl)).EndInit();
             this.StatusTab.ResumeLayout(false);
