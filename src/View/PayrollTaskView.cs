@@ -120,12 +120,12 @@ namespace DataExtractionTool.View
         /// </summary>
         private void FillLookups()
         {
-            ApplicationSettings instance = LocalStorageController.GetInstance().GetApplicationSettings();
+            ApplicationSettings settings = LocalStorageController.GetInstance().GetApplicationSettings();
             var listOfSQLConString = new List<ConStringAttribute>();
             // Only connection types whose name starts with "SQL" are offered, and each one is also
             // registered with the connection chooser. If none match, the lookup stays empty and no
             // data source is preselected.
-            foreach (var item in instance.ConnectionTypesHandlers)
+            foreach (var item in settings.ConnectionTypesHandlers)
             {
                 if (item.Value.Name.StartsWith("SQL"))
                 {
