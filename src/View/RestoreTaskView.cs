@@ -372,11 +372,11 @@ namespace DataExtractionTool.View
                 restoreTask.TaskStatusChanged -= RestoreTask_StatusChanged;
                 restoreTask.TaskStatusChanged += RestoreTask_StatusChanged;
 
-                var ctrl = TaskController.GetInstance().Execute(restoreTask);
+                var result = TaskController.GetInstance().Execute(restoreTask);
 
                 // Status shows as started only when the controller returns a result. A null result
                 // leaves the status text as it was.
-                if (ctrl != null)
+                if (result != null)
                 {
                     SetStatus("Started!", Resources.loader);
                 }
