@@ -196,9 +196,9 @@ namespace DataExtractionTool.View.UserControls.UCGrids
             // A connector used by any task is refused before the user is asked to confirm.
             if (LocalStorageController.GetInstance().IsConnectorInUse(rowObject))
             {
-                SimpleMessage simp2 = new SimpleMessage("Selected connector is currently in use by a task!");
+                SimpleMessage message = new SimpleMessage("Selected connector is currently in use by a task!");
 
-                simp2.ShowDialog();
+                message.ShowDialog();
                 return;
             }
 
@@ -235,9 +235,9 @@ namespace DataExtractionTool.View.UserControls.UCGrids
                 // This refreshes the other grids that may show the deleted connector.
                 MainView.getInstance().RefreshGrids();
 
-                SimpleMessage simp2 = new SimpleMessage("Connector" + " has been deleted!");
+                SimpleMessage message = new SimpleMessage("Connector" + " has been deleted!");
 
-                simp2.ShowDialog();
+                message.ShowDialog();
 
                 MainView.getInstance().AskToSync();
             }
