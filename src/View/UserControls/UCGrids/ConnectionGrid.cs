@@ -28,17 +28,14 @@ namespace DataExtractionTool.View.UserControls.UCGrids
             InitializeComponent();
 
             // The type list is read once, when the control is built.
-            ConnectorController conController = ConnectorController.getInstance();
-            listAttributes = conController.getListConnectionTypes();
+            listAttributes = ConnectorController.getInstance().getListConnectionTypes();
 
             BindLookUp();
         }
 
         private void BindLookUp()
         {
-            List<string> dataSourceList = listAttributes.Select((x => x.Name)).ToList();
-
-            ConnectionTypeLookUp.Properties.DataSource = dataSourceList;
+            ConnectionTypeLookUp.Properties.DataSource = listAttributes.Select((x => x.Name)).ToList();
             ConnectionTypeLookUp.Properties.EditValueChanged += ConTypeChangeLookUpChanged;
 
 
